@@ -1,0 +1,29 @@
+namespace Fenlaria.Common.GameParameter
+{
+	public enum ServerStatus
+	{
+		Running = 0,
+		Stopping,
+		Stopped,
+		MaintenanceStart,
+		MaintenanceEnd,
+	}
+
+	public static class _TeamType
+	{
+		/// <summary>
+		/// Maps a TeamType to itself for 0 to 2 only.
+		/// </summary>
+		public static TeamType Match(this TeamType teamType)
+		{
+			TeamType[] dictionary = new TeamType[] {
+				TeamType.Unknown,					// 0 無し
+				TeamType.Blue,
+				TeamType.Red,
+			};
+			// Indexes by the enum value, so any TeamType outside 0 to 2 throws
+			// IndexOutOfRangeException.
+			return dictionary[(int)teamType];
+		}
+	}
+}

@@ -1,0 +1,64 @@
+using System;
+
+namespace Fenlaria.Common.Master
+{
+    /// <summary>
+    /// One gravity window of a skill: from StartTiming for Time, scaled by Rate.
+    /// </summary>
+    public class SkillGravitySetMasterData : IFenlariaMasterData
+    {
+        protected enum Column : byte
+        {
+            Id = 0,
+            SkillId = 1,
+            StartTiming = 2,
+            Time = 3,
+            Rate = 4,
+        }
+
+        readonly int id;
+        readonly int skillId;
+        readonly float startTiming;
+        readonly float time;
+        readonly float rate;
+
+        public int ID { get { return id; } }
+        public int SkillID { get { return skillId; } }
+        public float StartTiming { get { return startTiming; } }
+        public float Time { get { return time; } }
+        public float Rate { get { return rate; } }
+
+        public SkillGravitySetMasterData(string[] masterData)
+        {
+            try
+            {
+                id = Utility.TryParseInt(masterData[(int)Column.Id]);
+                // Group key used by the set table.
+                skillId = Utility.TryParseInt(masterData[(int)Column.SkillId]);
+                startTiming = Utility.TryParseFloat(masterData[(int)Column.StartTiming]);
+                time = Utility.TryParseFloat(masterData[(int)Column.Time]);
+                rate = Utility.TryParseFloat(masterData[(int)Column.Rate]);
+            }
+            catch (IndexOutOfRangeException e)
+            {
+                if (masterData.Length > 0)
+                {
+                    throw new IndexOutOfRangeException(" SkillGravitySetMasterData:Num Of Column Error " + masterData[0],
+                        e);
+                }
+                throw new IndexOutOfRangeException(" SkillGravitySetMasterData:Num Of Column Error Empty",
+                    e);
+            }
+            catch (FormatException e)
+            {
+                if (masterData.Length > 0)
+                {
+                    throw new FormatException(" SkillGravitySetMasterData : " + masterData[0],
+                        e);
+                }
+                throw new FormatException(" SkillGravitySetMasterData : Empty",
+                    e);
+            }
+        }
+    }
+}

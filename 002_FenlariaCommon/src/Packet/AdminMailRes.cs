@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using Garnorex.Photon;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+	/// <summary> 運営からのメール一覧取得のレスポンス </summary>
+	public class AdminMailRes : PacketBase
+	{
+		public override byte Code
+		{
+			get { return (byte)OperationCode.AdminMail; }
+		}
+
+		/// <summary> 開始位置 </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Start, IsOptional = false)]
+		public int Start
+		{
+			get;
+			set;
+		}
+
+		/// <summary> 要素数 </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Count, IsOptional = false)]
+		public int Count
+		{
+			get;
+			set;
+		}
+
+		/// <summary> メール一覧 </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		public Dictionary<byte, object>[] Parameters
+		{
+			get;
+			set;
+		}
+
+		public AdminMailRes()
+		{
+		}
+
+		public AdminMailRes(Dictionary<byte, object> parameters)
+			: base(parameters)
+		{
+		}
+
+		/// <summary>
+		/// Replaces any earlier list; an empty list gives an empty array, and a null list throws.
+		/// </summary>
+		public void SetMailParams(IList<MailParameter> list)
+		{
+			Parameters = new Dictionary<byte, object>[list.Count];
+			for (int i = 0; i < list.Count; i++)
+			{
+				Parameters[i] = list[i].GetPacket();
+			}
+		}
+
+		/// <summary>
+		/// A missing list reads back as an empty array, never as null.
+		/// </summary>
+		public MailParameter[] GetMailParams()
+		{
+			if (Parameters == null)
+			{
+				return new MailParameter[0];
+			}
+
+			MailParameter[] arr = new MailParameter[Parameters.Length];
+			for (int i = 0; i < Parameters.Length; i++)
+			{
+				arr[i] = new MailParameter(Parameters[i]);
+			}
+			return arr;
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+using System;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Admin reply with free text.
+    /// </summary>
+    public class AdminRes : PacketBase
+    {
+        public override byte Code { get { return Operation.Admin; } }
+
+
+        /// <summary>
+        /// Literal key 10, the same key the echo packets use.
+        /// </summary>
+        [PacketParameter(Code = 10, IsOptional = false)]
+        public String Text { get; set; }
+
+
+        public AdminRes() { }
+        public AdminRes(Dictionary<byte, object> parameters) : base(parameters) { }
+    }
+}

@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Buff update for one field object. Each buff list is sent as an array of parameter
+    /// dictionaries, one per BuffPacketParameter.
+    /// </summary>
+    public class BuffEvent : PacketBase
+    {
+        public override byte Code
+        {
+            get { return 135; }
+        }
+
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public short InFieldId { get; set; }
+
+        /// <summary>配列内容はBuffPacketParameter</summary>
+        [PacketParameter(Code = 164, IsOptional = false)]
+        public Dictionary<byte, object>[] Parameters_Buff { get; set; }
+
+        /// <summary>配列内容はBuffPacketParameter</summary>
+        [PacketParameter(Code = 177, IsOptional = false)]
+        public Dictionary<byte, object>[] Parameters_SpBuff { get; set; }
+
+        /// <summary>新たに掛けるBuff</summary>
+        [PacketParameter(Code = 165, IsOptional = false)]
+        public byte[] byteBuffTypes { get; set; }
+
+        /// <summary>
+        /// Filled on the first read of NewBuffTypes and returned as the same array on later reads.
+        /// </summary>
+        private BuffType[] newBuffType = null;
+        public BuffType[] NewBuffTypes
+        {
+            get
+            {
+                // With no raw byte array, every read returns a new empty array instead of null.
+                if (byteBuffTypes != null)
+                {
+                    // The array is built only once per instance, from the bytes present at the
+                    // first read.
+                    if (newBuffType == null)
+                    {
+                        newBuffType = new BuffType[byteBuffTypes.Length];
+                        for (int i = 0; i < newBuffType.Length; i++)
+                        {
+                            // Each byte maps straight to a BuffType value; the enum is carried on
+                            // the wire as a byte.
+                            newBuffType[i] = (BuffType)byteBuffTypes[i];
+                        }
+                    }
+                    return newBuffType;
+                }
+                return new BuffType[0];
+            }
+            set
+            {
+                // Replaces the raw byte array with one byte per BuffType, in the same order.
+                byteBuffTypes = new byte[value.Length];
+                for (int i = 0; i < byteBuffTypes.Length; i++)
+                {
+                    byteBuffTypes[i] = (byte)value[i];
+                }
+            }
+        }
+
+        [PacketParameter(Code = 171, IsOptional = false)]
+        public float Speed { get; set; }
+
+        [PacketParameter(Code = 172, IsOptional = false)]
+        public float CoolTime { get; set; }
+
+        /// <summary>
+        /// Speed defaults to 0 and CoolTime to 1, so a sender that leaves them unset still sends
+        /// these values.
+        /// </summary>
+        public BuffEvent()
+            : base()
+        {
+            this.Speed = 0f;
+            this.CoolTime = 1f;
+        }
+
+        /// <summary>
+        /// The same defaults as the parameterless constructor are set after base(parameters) runs.
+        /// </summary>
+        public BuffEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+            this.Speed = 0f;
+            this.CoolTime = 1f;
+        }
+
+        #region 独自処理
+        /// <summary>
+        /// Replaces Parameters_Buff. An empty list gives an empty array, not null.
+        /// </summary>
+        public void SetBuffParams(IList<BuffPacketParameter> buffParams)
+        {
+            Parameters_Buff = new Dictionary<byte, object>[buffParams.Count];
+            for (int i = 0; i < buffParams.Count; i++)
+            {
+                Parameters_Buff[i] = buffParams[i].GetPacket();
+            }
+        }
+
+        /// <summary>
+        /// Converts each dictionary back to a BuffPacketParameter. A null array gives an empty
+        /// result.
+        /// </summary>
+        public BuffPacketParameter[] GetBuffPackets()
+        {
+            if (this.Parameters_Buff == null)
+            {
+                return new BuffPacketParameter[0];
+            }
+
+            BuffPacketParameter[] packets = new BuffPacketParameter[this.Parameters_Buff.Length];
+            for (int i = 0; i < this.Parameters_Buff.Length; i++)
+            {
+                packets[i] = new BuffPacketParameter(this.Parameters_Buff[i]);
+            }
+
+            return packets;
+        }
+
+        /// <summary>
+        /// Replaces Parameters_SpBuff, in the same way as SetBuffParams.
+        /// </summary>
+        public void SetSpBuffParams(IList<BuffPacketParameter> spBuffParams)
+        {
+            Parameters_SpBuff = new Dictionary<byte, object>[spBuffParams.Count];
+            for (int i = 0; i < spBuffParams.Count; i++)
+            {
+                Parameters_SpBuff[i] = spBuffParams[i].GetPacket();
+            }
+        }
+
+        /// <summary>
+        /// Converts each dictionary back to a BuffPacketParameter. A null array gives an empty
+        /// result.
+        /// </summary>
+        public BuffPacketParameter[] GetSpBuffPackets()
+        {
+            if (this.Parameters_SpBuff == null)
+            {
+                return new BuffPacketParameter[0];
+            }
+
+            BuffPacketParameter[] packets = new BuffPacketParameter[this.Parameters_SpBuff.Length];
+            for (int i = 0; i < this.Parameters_SpBuff.Length; i++)
+            {
+                packets[i] = new BuffPacketParameter(this.Parameters_SpBuff[i]);
+            }
+
+            return packets;
+        }
+
+        #endregion
+    }
+}

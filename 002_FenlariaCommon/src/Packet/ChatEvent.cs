@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// チャットイベント
+    /// </summary>
+    public class ChatEvent : PacketBase
+    {
+
+        /// <summary>
+        /// Event code 11. Parameter codes are separate from event codes, so PlayerId can also use
+        /// code 11.
+        /// </summary>
+        public override byte Code
+        {
+            get { return 11; }
+        }
+
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public long PlayerId { get; set; }
+
+        /// <summary>
+        /// The raw byte sent on the wire. ChatType converts it to and from the enum.
+        /// </summary>
+        [PacketParameter(Code = 16, IsOptional = false)]
+        public byte _chatType { get; set; }
+        public ChatType ChatType
+        {
+            get { return (ChatType)this._chatType; }
+            set { this._chatType = (byte)value; }
+        }
+
+        [PacketParameter(Code = 91, IsOptional = false)]
+        public string Name { get; set; }
+
+        [PacketParameter(Code = 10, IsOptional = false)]
+        public string Text { get; set; }
+
+        public ChatEvent()
+            : base()
+        {
+        }
+        public ChatEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

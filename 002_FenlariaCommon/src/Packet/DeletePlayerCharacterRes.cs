@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Response to deleting a character, echoing the deleted uuid with the outcome.
+    /// </summary>
+    public class DeletePlayerCharacterRes : Garnorex.Photon.Packet.PacketBase
+    {
+        public override byte Code{ get{ return (byte)OperationCode.DeletePlayerCharacter; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int64 PlayerCharacterUuid { get; set; }
+
+        public DeletePlayerCharacterRes() : base()
+        {
+        }
+        public DeletePlayerCharacterRes( Dictionary< byte, object > parameters ) : base( parameters )
+        {
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Garnorex.Photon;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+	/// <summary> プレイヤーの所持アイテム削除のレスポンス </summary>
+	public class DeletePlayerItemRes : PacketBase
+	{
+		public override byte Code
+		{
+			get { return (byte)OperationCode.DeletePlayerItem; }
+		}
+
+		/// <summary> 成功Or失敗 </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		public bool Result
+		{
+			get ;
+			set ;
+		}
+
+		/// <summary> アイテムのインデックス（適当） </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Index, IsOptional = false)]
+		public int Index
+		{
+			get ;
+			set ;
+		}
+
+		public DeletePlayerItemRes()
+		{
+		}
+
+		public DeletePlayerItemRes(Dictionary<byte, object> parameters)
+			: base(parameters)
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+using System;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Echo reply that returns the request text.
+    /// </summary>
+    public class EchoRes : PacketBase
+    {
+        public override byte Code { get { return Operation.Echo; } }
+
+
+        /// <summary>
+        /// Literal key 10, matching EchoReq.
+        /// </summary>
+        [PacketParameter(Code = 10, IsOptional = false)]
+        public String Text { get; set; }
+
+
+        public EchoRes() { }
+        public EchoRes(Dictionary<byte, object> parameters) : base(parameters) { }
+    }
+}

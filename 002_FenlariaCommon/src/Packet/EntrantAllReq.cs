@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// 参加者リストリクエスト。
+    /// </summary>
+    public class EntrantAllReq : PacketBase
+    {
+        /// <summary>
+        /// Message code 94.
+        /// </summary>
+        public override byte Code { get { return (byte)94; } }
+
+        /// <summary>
+        /// 参加者の種類。
+        /// </summary>
+        /// <remarks>
+        /// M_ENTRANTスキーマの値を参照。
+        /// </remarks>
+        [PacketParameter(Code = (byte)93, IsOptional = true)]
+        public byte? EntrantType { get; set; }
+
+        public EntrantAllReq() : base()
+        {
+        }
+
+        public EntrantAllReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Reply to leaving a field, with no parameters, sent under the ExitFieldEvent code.
+    /// </summary>
+    public class ExitFieldRes : PacketBase
+    {
+        public override byte Code { get { return Operation.ExitFieldEvent; } }
+
+        public ExitFieldRes() { }
+        public ExitFieldRes(Dictionary<byte, object> parameters) : base(parameters) { }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Carries the in-field id of the object leaving the lobby, under the same parameter code 80 as
+    /// ExitFieldEvent.
+    /// </summary>
+    public class ExitLobbyEvent : PacketBase
+    {
+        public override byte Code
+        {
+            get { return 96; }
+        }
+
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public short InFieldId { get; set; }
+
+        public ExitLobbyEvent()
+            : base()
+        {
+        }
+        public ExitLobbyEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// GMコマンド要求
+    /// </summary>
+    public class GmCommandReq : PacketBase
+    {
+        /// <summary>
+        /// GMコマンド要求オペコード
+        /// </summary>
+        public override byte Code { get { return 6; } }
+
+
+        #region Params
+
+        /// <summary>
+        /// コマンド
+        /// </summary>
+        [PacketParameter(Code = 10, IsOptional = false)]
+        public string Command { get; set; }
+
+
+        #endregion
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public GmCommandReq()
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="parameters">パラメータ</param>
+        public GmCommandReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+
+
+
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    public class ItemGetEvent : PacketBase
+    {
+        public override byte Code
+        {
+            get { return 126; }
+        }
+
+        /// <summary>
+        /// Optional, so the item id may be absent while the user id is always required.
+        /// </summary>
+        [PacketParameter(Code = 135, IsOptional = true)]
+        public short InFieldItemId { get; set; }
+
+        [PacketParameter(Code = 137, IsOptional = false)]
+        public short InFieldUserId { get; set; }
+
+        public ItemGetEvent()
+            : base()
+        {
+        }
+
+        public ItemGetEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// アイテム取得レスポンスパケット
+    /// </summary>
+    public class ItemGetRes : PacketBase
+    {
+        /// <summary>
+        /// パケットタイプコード
+        /// </summary>
+        public override byte Code { get { return (byte)PacketType.ItemGetRes; } }
+
+        /// <summary>
+        /// フィールド上アイテムID
+        /// </summary>
+        [PacketParameter(Code = 135, IsOptional = false)]
+        public short InFieldItemId { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public ItemGetRes()
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="parameters"></param>
+        public ItemGetRes(Dictionary<byte, object> parameters) : base (parameters)
+        {
+        }
+    }
+}

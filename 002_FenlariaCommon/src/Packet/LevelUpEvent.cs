@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// レベルアップイベント
+    /// </summary>
+    public class LevelUpEvent : PacketBase
+    {
+        /// <summary>
+        /// Level-up for one object. HitPoint and MaxHitPoint carry the values after the level
+        /// change, not deltas.
+        /// </summary>
+        public override byte Code
+        {
+            get { return 121; }
+        }
+
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public short InFieldId { get; set; }
+
+        /// <summary>
+        /// 変更後のレベル
+        /// </summary>
+        [PacketParameter(Code = 12, IsOptional = false)]
+        public byte Level { get; set; }
+
+        /// <summary>
+        /// 変更後のヒットポイント
+        /// </summary>
+        [PacketParameter(Code = 120, IsOptional = false)]
+        public int HitPoint { get; set; }
+
+        /// <summary>
+        /// 変更後のヒットポイントの最大値
+        /// </summary>
+        [PacketParameter(Code = 121, IsOptional = false)]
+        public int MaxHitPoint { get; set; }
+
+        public LevelUpEvent()
+            : base()
+        {
+        }
+        public LevelUpEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

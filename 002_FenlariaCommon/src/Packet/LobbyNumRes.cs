@@ -1,0 +1,24 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+using System;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Reply carrying only a lobby count.
+    /// </summary>
+    public class LobbyNumRes : PacketBase
+    {
+        public override byte Code { get { return Operation.LobbyNum; } }
+
+        /// <summary>
+        /// Literal key 12, matching the list key in LobbyListRes.
+        /// </summary>
+        [PacketParameter(Code = 12, IsOptional = false)]
+        public Int32 Num { get; set; }
+
+
+        public LobbyNumRes() { }
+        public LobbyNumRes(Dictionary<byte, object> parameters) : base(parameters) { }
+    } 
+}

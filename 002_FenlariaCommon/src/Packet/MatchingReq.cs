@@ -1,0 +1,39 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Matchmaking request whose type says which matching action to take.
+    /// </summary>
+    public class MatchingReq : PacketBase
+    {
+        public override byte Code { get { return 182; } }
+
+        /// <summary>
+        /// マッチングリクエスト種別
+        /// </summary>
+        [PacketParameter(Code = 16, IsOptional = false)]
+        public byte _matchingRequestType { get; set; }
+        /// <summary>
+        /// Sent as a byte on key 16, so MatchingRequestType values must fit in 0 to 255.
+        /// </summary>
+        public MatchingRequestType MatchingRequestType { get { return (MatchingRequestType)_matchingRequestType; } set { _matchingRequestType = (byte)value; } }
+
+        /// <summary>
+        /// 戦場ID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = true)]
+        public int BattleFieldId { get; set; }
+
+        public MatchingReq()
+        {
+        }
+
+        public MatchingReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

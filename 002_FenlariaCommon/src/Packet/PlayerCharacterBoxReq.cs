@@ -1,0 +1,27 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request with no parameters for the player's character box.
+    /// </summary>
+    public class PlayerCharacterBoxReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 154 alone identifies this request.
+        /// </summary>
+        public override byte Code { get { return 154; } }
+
+        public PlayerCharacterBoxReq()
+        {
+        }
+
+        public PlayerCharacterBoxReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+
+    }
+
+}

@@ -1,0 +1,33 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request for a single player character, addressed by UUID on wire key 11.
+    /// </summary>
+    public class PlayerCharacterReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 148 sits next to the all-characters request at 149.
+        /// </summary>
+        public override byte Code { get { return 148; } }
+
+        /// <summary>
+        /// プレイヤーキャラクターUUID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public long PlayerCharacterUuid { get; set; }
+
+        public PlayerCharacterReq()
+        {
+        }
+
+        public PlayerCharacterReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+
+    }
+
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// プレイヤー表示状態イベント
+    /// </summary>
+    public class PlayerDisplayStateEvent : PacketBase
+    {
+        /// <summary>
+        /// Sends both display states for one player, so the client has the right one for manual and
+        /// for auto mode.
+        /// </summary>
+        public override byte Code
+        {
+            get { return 157; }
+        }
+
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public short InFieldId { get; set; }
+
+        /// <summary>
+        /// マニュアル時の表示状態
+        /// </summary>
+        [PacketParameter(Code = 187, IsOptional = false)]
+        public byte _manualState { get; set; }
+        public PlayerDisplayState ManualState
+        {
+            get { return (PlayerDisplayState)this._manualState; }
+            set { this._manualState = (byte)value; }
+        }
+
+        /// <summary>
+        /// オート時の表示状態
+        /// </summary>
+        [PacketParameter(Code = 186, IsOptional = false)]
+        public byte _autoState { get; set; }
+        public PlayerDisplayState AutoState
+        {
+            get { return (PlayerDisplayState)this._autoState; }
+            set { this._autoState = (byte)value; }
+        }
+
+        public PlayerDisplayStateEvent()
+            : base()
+        {
+        }
+
+        public PlayerDisplayStateEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request with no parameters for all of the player's items.
+    /// </summary>
+    public class PlayerItemAllReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 150 alone identifies this request.
+        /// </summary>
+        public override byte Code { get { return 150; } }
+
+        public PlayerItemAllReq()
+        {
+        }
+
+        public PlayerItemAllReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

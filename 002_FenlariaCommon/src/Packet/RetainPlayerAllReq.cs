@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request with no parameters for all retained players.
+    /// </summary>
+    public class RetainPlayerAllReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 146 alone identifies this request.
+        /// </summary>
+        public override byte Code { get { return 146; } }
+
+        public RetainPlayerAllReq()
+        {
+        }
+
+        public RetainPlayerAllReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

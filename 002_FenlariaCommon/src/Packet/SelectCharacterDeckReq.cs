@@ -1,0 +1,31 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request that selects which character deck is active, given its deck ID.
+    /// </summary>
+    public class SelectCharacterDeckReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 169 must stay distinct from the deck-setting request's code 168.
+        /// </summary>
+        public override byte Code { get { return 169; } }
+
+        /// <summary>
+        /// デッキID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public int DeckId { get; set; }
+
+        public SelectCharacterDeckReq()
+        {
+        }
+
+        public SelectCharacterDeckReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request that selects a player by ID on wire key 11.
+    /// </summary>
+    public class SelectPlayerReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 147 alone identifies this request.
+        /// </summary>
+        public override byte Code { get { return 147; } }
+
+        /// <summary>
+        /// プレイヤーID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public long PlayerId { get; set; }
+
+        public SelectPlayerReq()
+        {
+        }
+
+        public SelectPlayerReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+
+    }
+
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Response to player selection, returning the chosen PlayerId with the outcome.
+    /// </summary>
+    public class SelectPlayerRes : Garnorex.Photon.Packet.PacketBase
+    {
+        public override byte Code{ get{ return (byte)OperationCode.SelectPlayer; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int64 PlayerId { get; set; }
+
+        public SelectPlayerRes() : base()
+        {
+        }
+        public SelectPlayerRes( Dictionary< byte, object > parameters ) : base( parameters )
+        {
+        }
+    }
+}

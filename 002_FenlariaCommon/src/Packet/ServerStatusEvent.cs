@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Server status notice, identified by Id and Name.
+    /// </summary>
+    public class ServerStatusEvent : PacketBase
+    {
+        public override byte Code
+        {
+            get { return 141; }
+        }
+
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public int Id { get; set; }
+
+        [PacketParameter(Code = 91, IsOptional = false)]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Unlike the other enum fields, the enum is declared directly as the parameter type
+        /// instead of going through a byte.
+        /// </summary>
+        [PacketParameter(Code = 118, IsOptional = false)]
+        public ServerStatus ServerStatus { get; set; }
+
+        public ServerStatusEvent()
+            : base()
+        {
+        }
+        public ServerStatusEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

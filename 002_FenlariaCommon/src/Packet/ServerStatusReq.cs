@@ -1,0 +1,27 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request with no parameters for the server status.
+    /// </summary>
+    public class ServerStatusReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 141 alone identifies this request.
+        /// </summary>
+        public override byte Code { get { return 141; } }
+
+        public ServerStatusReq()
+        {
+        }
+
+        public ServerStatusReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+
+    }
+
+}

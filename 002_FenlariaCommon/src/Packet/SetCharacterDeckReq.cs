@@ -1,0 +1,46 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request that saves a deck's name and its ordered character UUIDs under a deck ID.
+    /// </summary>
+    public class SetCharacterDeckReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 168; selecting a deck uses 169.
+        /// </summary>
+        public override byte Code { get { return 168; } }
+        #region RequestParam
+
+        /// <summary>
+        /// デッキID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public int DeckId { get; set; }
+
+        /// <summary>
+        /// デッキ名
+        /// </summary>
+        [PacketParameter(Code = 91, IsOptional = false)]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// プレイヤーキャラクターUUIDリスト
+        /// </summary>
+        [PacketParameter(Code = 20, IsOptional = false)]
+        public long[] PlayerCharacterUuids { get; set; }
+
+        #endregion
+
+        public SetCharacterDeckReq()
+        {
+        }
+
+        public SetCharacterDeckReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// プレイヤーキャラクターロックON/OFF設定Photonゲームレスポンスパケット
+    /// </summary>
+    public class SetLockPlayerCharacterRes : PacketBase
+    {
+        /// <summary>
+        /// パケットタイプコード
+        /// </summary>
+        public override byte Code { get { return (byte)PacketType.SetLockPlayerCharacterRes; } }
+
+        /// <summary>
+        /// 成否
+        /// </summary>
+        [PacketParameter(Code = 126, IsOptional = false)]
+        public bool Result { get; set; }
+
+        /// <summary>
+        /// プレイヤーキャラクターUUID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public long PlayerCharacterUuid { get; set; }
+
+        /// <summary>
+        /// プレイヤーキャラクターロックフラグ
+        /// </summary>
+        [PacketParameter(Code = 13, IsOptional = false)]
+        public bool LockFlag { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public SetLockPlayerCharacterRes()
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="parameters"></param>
+        public SetLockPlayerCharacterRes(Dictionary<byte, object> parameters) : base (parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// アイテムロックON/OFF設定Photonゲームレスポンスパケット
+    /// </summary>
+    public class SetLockPlayerItemRes : PacketBase
+    {
+        /// <summary>
+        /// パケットタイプコード
+        /// </summary>
+        public override byte Code { get { return (byte)PacketType.SetLockPlayerItemRes; } }
+
+        /// <summary>
+        /// 成否
+        /// </summary>
+        [PacketParameter(Code = 126, IsOptional = false)]
+        public bool Result { get; set; }
+
+        /// <summary>
+        /// アイテムマスタID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public int ItemMasterId { get; set; }
+
+        /// <summary>
+        /// アイテムロックフラグ
+        /// </summary>
+        [PacketParameter(Code = 13, IsOptional = false)]
+        public bool LockFlag { get; set; }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public SetLockPlayerItemRes()
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="parameters"></param>
+        public SetLockPlayerItemRes(Dictionary<byte, object> parameters) : base (parameters)
+        {
+        }
+    }
+}

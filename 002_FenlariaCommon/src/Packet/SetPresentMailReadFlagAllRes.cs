@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using Garnorex.Photon;
+using Garnorex.Photon.Packet;
+
+namespace Fenlaria.Common.Packet
+{
+	/// <summary> 全てのプレゼントメールを既読にするためのレスポンス </summary>
+	public class SetPresentMailReadFlagAllRes : PacketBase
+	{
+		public override byte Code
+		{
+			get { return (byte)OperationCode.SetPresentMailReadFlagAll; }
+		}
+
+		/// <summary> 成功Or失敗 </summary>
+		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		public bool Result
+		{
+			get ;
+			set ;
+		}
+
+		public SetPresentMailReadFlagAllRes()
+		{
+		}
+
+		public SetPresentMailReadFlagAllRes(Dictionary<byte, object> parameters)
+			: base(parameters)
+		{
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Request that sets the player's symbol character, chosen by its player character UUID.
+    /// </summary>
+    public class SetSymbolPlayerCharacterReq : PacketBase
+    {
+        /// <summary>
+        /// Operation code 158; key 11 carries the UUID as a long.
+        /// </summary>
+        public override byte Code { get { return 158; } }
+
+        /// <summary>
+        /// プレイヤーキャラクターUUID
+        /// </summary>
+        [PacketParameter(Code = 11, IsOptional = false)]
+        public long SymbolPlayerCharacterUuid { get; set; }
+
+        public SetSymbolPlayerCharacterReq()
+        {
+        }
+
+        public SetSymbolPlayerCharacterReq(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Response to choosing a symbol character, returning its uuid with the outcome.
+    /// </summary>
+    public class SetSymbolPlayerCharacterRes : Garnorex.Photon.Packet.PacketBase
+    {
+        public override byte Code{ get{ return (byte)OperationCode.SetSymbolPlayerCharacter; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int64 SymbolPlayerCharacterUuid { get; set; }
+
+        public SetSymbolPlayerCharacterRes() : base()
+        {
+        }
+        public SetSymbolPlayerCharacterRes( Dictionary< byte, object > parameters ) : base( parameters )
+        {
+        }
+    }
+}

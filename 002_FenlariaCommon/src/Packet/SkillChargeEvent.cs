@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// スキル溜めイベント
+    /// </summary>
+    public class SkillChargeEvent : PacketBase
+    {
+        /// <summary>
+        /// Skill charge state for one object. Continue tells whether the charge is still going on.
+        /// </summary>
+        public override byte Code
+        {
+            get { return 129; }
+        }
+
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public short InFieldId { get; set; }
+
+        [PacketParameter(Code = 116, IsOptional = false)]
+        public int SkillId { get; set; }
+
+        [PacketParameter(Code = 13, IsOptional = false)]
+        public bool Continue { get; set; }
+
+        /// <summary>
+        /// Optional, so a charge may be sent without a target.
+        /// </summary>
+        [PacketParameter(Code = 81, IsOptional = true)]
+        public short InFieldTargetId { get; set; }
+
+        public SkillChargeEvent()
+            : base()
+        {
+        }
+        public SkillChargeEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using Garnorex;
+using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// ターゲットマーカーイベント
+    /// </summary>
+    public class TargetMarkerEvent : PacketBase
+    {
+
+        /// <summary>
+        /// Target marker action, from an ally to a target in the field.
+        /// </summary>
+        public override byte Code
+        {
+            get { return 164; }
+        }
+
+        /// <summary>
+        /// 味方のID
+        /// </summary>
+        [PacketParameter(Code = 80, IsOptional = false)]
+        public int TacticalId { get; set; }
+
+        /// <summary>
+        /// ターゲットのFieldインスタンス内ID
+        /// </summary>
+        [PacketParameter(Code = 81, IsOptional = false)]
+        public short InFieldTargetId { get; set; }
+
+        /// <summary>
+        /// アクションタイプ
+        /// </summary>
+        [PacketParameter(Code = 16, IsOptional = false)]
+        public byte _targetMarkerActionType { get; set; }
+        public TargetMarkerActionType TargetMarkerActionType
+        {
+            get { return (TargetMarkerActionType)this._targetMarkerActionType; }
+            set { this._targetMarkerActionType = (byte)value; }
+        }
+
+        public TargetMarkerEvent()
+            : base()
+        {
+        }
+        public TargetMarkerEvent(Dictionary<byte, object> parameters)
+            : base(parameters)
+        {
+        }
+    }
+}

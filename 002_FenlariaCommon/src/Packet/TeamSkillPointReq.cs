@@ -1,0 +1,18 @@
+using Garnorex.Photon.Packet;
+using System.Collections.Generic;
+
+namespace Fenlaria.Common.Packet
+{
+    /// <summary>
+    /// Team skill point sync request; it has no parameters.
+    /// </summary>
+    public class TeamSkillPointReq : PacketBase
+    {
+        public override byte Code { get { return Operation.SyncTeamSkillPoint; } }
+
+        
+        public TeamSkillPointReq() { }
+        public TeamSkillPointReq(Dictionary<byte, object> parameters) : base(parameters) { }
+    }
+
+}
