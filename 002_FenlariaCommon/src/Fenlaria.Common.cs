@@ -456,6 +456,16 @@ namespace Fenlaria.Common
             return defaultValue;
         }
 
+        public static int TryParseInt(this string str)
+        {
+            return TryParseInt(str, default(int));
+        }
+
+        public static float TryParseFloat(this string str)
+        {
+            return TryParseFloat(str, default(float));
+        }
+
         public static float TryParseFloat(this string str, float defaultValue)
         {
             float value = default(float);

@@ -1,14 +1,5 @@
 namespace Fenlaria.Common.GameParameter
 {
-	public enum ServerStatus
-	{
-		Running = 0,
-		Stopping,
-		Stopped,
-		MaintenanceStart,
-		MaintenanceEnd,
-	}
-
 	public static class _TeamType
 	{
 		/// <summary>

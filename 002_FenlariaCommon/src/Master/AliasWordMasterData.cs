@@ -24,7 +24,7 @@ namespace Fenlaria.Common.Master
         /// <summary>
         /// 件数取得
         /// </summary>
-        public int Count { get { return aa.Count; } }
+        public int Count { get { return masterData.Count; } }
 
         /// <summary>
         /// コンストラクタ

@@ -49,9 +49,9 @@ namespace Fenlaria.Common.Master
         public override bool ReadMasterData(string filePath)
         {
             // 初期化
-            aa = createMasterData();
+            masterData = createMasterData();
             // Both indexes are cleared together so a reload never mixes old and new rows.
-            aa.Clear();
+            masterData.Clear();
             charaIdMasterData.Clear();
 
             Dictionary<int, string[]> csvMasterData;
@@ -73,7 +73,7 @@ namespace Fenlaria.Common.Master
                     try
                     {
                         // Key: ID
-                        aa.Add(data.ID, data);
+                        this.masterData.Add(data.ID, data);
                     }
                     catch (ArgumentException e)
                     {

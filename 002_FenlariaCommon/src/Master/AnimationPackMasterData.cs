@@ -53,9 +53,9 @@ namespace Fenlaria.Common.Master
         public override bool ReadMasterData(string filePath)
         {
             // 初期化
-            aa = createMasterData();
+            masterData = createMasterData();
             // All three indexes are cleared together so a reload starts from nothing.
-            aa.Clear();
+            masterData.Clear();
             charaIdMasterData.Clear();
             charaIdAndUpperCombineMasterData.Clear();
 
@@ -77,7 +77,7 @@ namespace Fenlaria.Common.Master
                     try
                     {
                         // Key: ID
-                        aa.Add(data.ID, data);
+                        this.masterData.Add(data.ID, data);
                     }
                     catch (ArgumentException e)
                     {

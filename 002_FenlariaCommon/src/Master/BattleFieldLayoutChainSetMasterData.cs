@@ -44,9 +44,9 @@ namespace Fenlaria.Common.Master
         public override bool ReadMasterData(string filePath)
         {
             // 初期化
-            aa = createMasterData();
+            masterData = createMasterData();
             // Cleared on each load so a reload starts empty.
-            aa.Clear();
+            masterData.Clear();
 
             Dictionary<int, string[]> csvMasterData;
             // When the file cannot be converted, the table stays empty and false is returned.
@@ -61,7 +61,7 @@ namespace Fenlaria.Common.Master
                     {
                         // Each layout ID may appear once; a second chain for the same layout
                         // throws instead of replacing the first.
-                        aa.Add(data.BattleFieldLayoutID, data);
+                        this.masterData.Add(data.BattleFieldLayoutID, data);
                     }
                     catch (ArgumentException e)
                     {
@@ -84,7 +84,7 @@ namespace Fenlaria.Common.Master
         public bool TryGetMasterDataByBattleFieldLayoutID(int battleFieldLayoutId, out BattleFieldLayoutChainSetMasterData data)
         {
             // キー
-            if (aa.TryGetValue(battleFieldLayoutId, out data))
+            if (masterData.TryGetValue(battleFieldLayoutId, out data))
             {
                 // Found rows are returned as stored.
                 return true;

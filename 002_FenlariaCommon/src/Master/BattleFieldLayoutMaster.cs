@@ -28,8 +28,8 @@ namespace Fenlaria.Common.Master
         /// </summary>
         public override bool ReadMasterData(string filePath)
         {
-            mMasterData = createMasterData();
-            mMasterData.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             battleFieldIdMasterData.Clear();
 
             Dictionary<int, string[]> csvData;
@@ -47,7 +47,7 @@ namespace Fenlaria.Common.Master
                         AddMapData(masterData);
                         try
                         {
-                            mMasterData.Add(masterData.ID, masterData);
+                            this.masterData.Add(masterData.ID, masterData);
                         }
                         catch (ArgumentException e)
                         {

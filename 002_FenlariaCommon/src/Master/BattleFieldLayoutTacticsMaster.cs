@@ -23,8 +23,8 @@ namespace Fenlaria.Common.Master
         {
             // A fresh dictionary replaces any table from an earlier load, so a reload never mixes
             // old and new rows.
-            mMasterData = createMasterData();
-            mMasterData.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
 
             Dictionary<int, string[]> csvData;
             if (Utility.ConvertCSVToDictionary(filePath, out csvData))
@@ -37,7 +37,7 @@ namespace Fenlaria.Common.Master
                     {
                         // Keyed by layout ID, so two rows naming the same layout abort the load
                         // instead of one silently winning.
-                        mMasterData.Add(masterData.BattleFieldLayoutID, masterData);
+                        this.masterData.Add(masterData.BattleFieldLayoutID, masterData);
                     }
                     catch (ArgumentException e)
                     {
@@ -55,7 +55,7 @@ namespace Fenlaria.Common.Master
         {
             // On a miss, data is left null, so callers must check the return value before using
             // it.
-            if (mMasterData.TryGetValue(battleFieldLayoutId, out data)) { return true; }
+            if (masterData.TryGetValue(battleFieldLayoutId, out data)) { return true; }
             data = null;
             return false;
         }

@@ -23,8 +23,8 @@ namespace Fenlaria.Common.Master
 
         public override bool ReadMasterData(string filePath)
         {
-            mMasterData = createMasterData();
-            mMasterData.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             // The layout index is a long-lived field, so it must be cleared by hand or rows from a
             // previous load would stay.
             layoutIdMasterData.Clear();
@@ -47,7 +47,7 @@ namespace Fenlaria.Common.Master
                     }
                     try
                     {
-                        mMasterData.Add(masterData.ID, masterData);
+                        this.masterData.Add(masterData.ID, masterData);
                     }
                     catch (ArgumentException e)
                     {

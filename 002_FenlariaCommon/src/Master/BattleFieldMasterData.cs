@@ -41,7 +41,7 @@ namespace Fenlaria.Common.Master
             get
             {
                 // A new list is built and sorted on every access.
-                List<BattleFieldMasterData> ls = aa.Values.ToList();
+                List<BattleFieldMasterData> ls = masterData.Values.ToList();
                 ls.Sort((a, b) =>
                 {
                     // Descending by ID: for IDs 3 and 7, 7 - 3 = 4 puts 7 first. The debug row at
@@ -68,7 +68,7 @@ namespace Fenlaria.Common.Master
             if (base.ReadMasterData(filePath))
             {
                 // IDの一番大きいデバッグ用データを追加する
-                aa.Add(int.MaxValue, new BattleFieldMasterData(int.MaxValue));
+                masterData.Add(int.MaxValue, new BattleFieldMasterData(int.MaxValue));
                 return true;
             }
             return false;

@@ -55,7 +55,7 @@ namespace Fenlaria.Common.Master
 
             if (base.ReadMasterData (filePath)) {
 
-                foreach (BattleFieldTimeEventMasterData data in dictionaryMasterData.Values) {
+                foreach (BattleFieldTimeEventMasterData data in masterData.Values) {
 
                     // Each event is split by whether its Time counts down from the end or up from
                     // the start.

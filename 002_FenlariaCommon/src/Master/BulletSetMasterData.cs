@@ -51,7 +51,7 @@ namespace Fenlaria.Common.Master
             {
                 // Groups every loaded row by SkillID; rows sharing a skill end up in one list, in
                 // the order the base dictionary enumerates them.
-                foreach (var i in this.aa.Values)
+                foreach (var i in this.masterData.Values)
                 {
                     List<SkillBulletSetMasterData> value;
                     if (skillBulletSet.TryGetValue(i.SkillID, out value))

@@ -24,8 +24,8 @@ namespace Fenlaria.Common.Master
 
         public override bool ReadMasterData(string filePath)
         {
-            mMasterData = createMasterData();
-            mMasterData.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             // The nested index outlives each load, so it is cleared here to drop the groups from
             // the last load.
             levelMasterData.Clear();
@@ -39,7 +39,7 @@ namespace Fenlaria.Common.Master
 
                     try
                     {
-                        mMasterData.Add(data_.ID , data_);
+                        masterData.Add(data_.ID , data_);
 
                     }
                     catch (ArgumentException e)

@@ -27,7 +27,7 @@ namespace Fenlaria.Common.Master
         /// </summary>
         public List<CharaMasterData> GetCharaMasterDataList()
         {
-            return mMasterData.Values.ToList();
+            return masterData.Values.ToList();
         }
 
     }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Fenlaria.Common.XwMaster;
 
 
 namespace Fenlaria.Common.Master

@@ -47,8 +47,8 @@ namespace Fenlaria.Common.Master
         {
             // A fresh dictionary is created and the secondary index is cleared, so a reload
             // replaces everything from the previous read.
-            this.aa = this.createMasterData();
-            this.aa.Clear();
+            this.masterData = this.createMasterData();
+            this.masterData.Clear();
             this.bulletIdMasterData.Clear();
 
             Dictionary<int, string[]> tmp;
@@ -75,7 +75,7 @@ namespace Fenlaria.Common.Master
                         // Row IDs must also be unique. The bullet-ID index is added first, so on a
                         // duplicate ID the index already holds that row when the exception is
                         // thrown.
-                        this.aa.Add(masterData.ID, masterData);
+                        this.masterData.Add(masterData.ID, masterData);
                     }
                     catch (ArgumentException exception)
                     {

@@ -54,7 +54,7 @@ namespace Fenlaria.Common.Master
             {
                 // Rows are grouped by SkillGrappleID, so one grapple can launch several child
                 // bullets.
-                foreach (var i in this.aa.Values)
+                foreach (var i in this.masterData.Values)
                 {
                     List<SkillGrappleBulletSetMasterData> value;
                     if (this.grappleBulletSet.TryGetValue(i.SkillGrappleID, out value))

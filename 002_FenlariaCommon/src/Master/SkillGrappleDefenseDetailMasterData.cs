@@ -47,8 +47,8 @@ namespace Fenlaria.Common.Master
         {
             // Both the ID table and the two-level index are reset, so a reload keeps nothing from
             // a previous file.
-            this.aa = this.createMasterData();
-            this.aa.Clear();
+            this.masterData = this.createMasterData();
+            this.masterData.Clear();
             this.subMasterData.Clear();
 
             //  マスターデータのCSVファイルを読み込み。
@@ -83,7 +83,7 @@ namespace Fenlaria.Common.Master
                     {
                         // Row IDs must be unique. The row is already in the pair index when a
                         // duplicate ID throws here.
-                        this.aa.Add(masterData.ID, masterData);
+                        this.masterData.Add(masterData.ID, masterData);
                     }
                     catch (ArgumentException exception)
                     {

@@ -48,8 +48,8 @@ namespace Fenlaria.Common.Master
         public override bool ReadMasterData(string filePath)
         {
             // Both tables are reset before reading, so a reload fully replaces the previous data.
-            this.aa = this.createMasterData();
-            this.aa.Clear();
+            this.masterData = this.createMasterData();
+            this.masterData.Clear();
             this.bulletIdMasterData.Clear();
 
             //  マスターデータのCSVファイルを読み込み。
@@ -74,7 +74,7 @@ namespace Fenlaria.Common.Master
                     }
                     try
                     {
-                        this.aa.Add(masterData.ID, masterData);
+                        this.masterData.Add(masterData.ID, masterData);
                     }
                     catch (ArgumentException exception)
                     {

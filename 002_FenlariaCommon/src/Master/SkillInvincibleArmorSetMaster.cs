@@ -49,7 +49,7 @@ namespace Fenlaria.Common.Master
             // The grouping is filled only after the base read succeeds; on failure the grouping
             // stays empty and the method returns false.
             if (base.ReadMasterData (filePath)) {
-                foreach (SkillInvincibleArmorSetMasterData masterData in base.dictionaryMasterData.Values) {
+                foreach (SkillInvincibleArmorSetMasterData masterData in base.masterData.Values) {
                     List<SkillInvincibleArmorSetMasterData> masterDataList;
                     // Several rows may share one SkillID; each is appended to that skill's list in
                     // dictionary enumeration order, which is not guaranteed to match StartTiming

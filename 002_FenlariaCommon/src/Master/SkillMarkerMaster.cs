@@ -30,8 +30,8 @@ namespace Fenlaria.Common.Master
         {
             // Replaces the inherited table on every read, so a reload drops records from the
             // previous file instead of merging.
-            aa = createMasterData();
-            aa.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             bulletIdMasterData.Clear();
 
             Dictionary<int, string[]> rawData;
@@ -57,7 +57,7 @@ namespace Fenlaria.Common.Master
                     }
                     try
                     {
-                        aa.Add(d.ID, d);
+                        masterData.Add(d.ID, d);
                     }
                     catch (ArgumentException e)
                     {

@@ -40,7 +40,7 @@ namespace Fenlaria.Common.Master
         /// Indexes by TeamType, so these properties depend on Cmn, Red and Blue being valid indices
         /// into the array sized below.
         /// </summary>
-        public string File { get { return files[(int)TeamType.Cmn]; } }
+        public string File { get { return files[(int)TeamType.Unknown]; } }
         public string FileRed { get { return files[(int)TeamType.Red]; } }
         public string FileBlue { get { return files[(int)TeamType.Blue]; } }
         
@@ -61,7 +61,7 @@ namespace Fenlaria.Common.Master
                 name = masterData[(int)Column.Name];
                 skillBulletId = Utility.TryParseInt(masterData[(int) Column.SkillBulletId]);
 
-                files[(int) TeamType.Cmn] =  masterData[(int)Column.File];
+                files[(int) TeamType.Unknown] =  masterData[(int)Column.File];
                 files[(int) TeamType.Red] =  masterData[(int)Column.FileRed];
                 files[(int) TeamType.Blue] =  masterData[(int)Column.FileBlue];
 

@@ -39,7 +39,7 @@ namespace Fenlaria.Common.Master
             if (base.ReadMasterData(filePath))
             {
                 // List order follows the base table's enumeration, not the Timing column.
-                foreach (var d in this.aa.Values)
+                foreach (var d in this.masterData.Values)
                 {
                     List<SkillMotionEffectSetMasterData> list;
                     if (motionEffectSet.TryGetValue(d.MotionID, out list))

@@ -37,7 +37,7 @@ namespace Fenlaria.Common.Master
             if (base.ReadMasterData(filePath))
             {
                 // Rows keep the base table's enumeration order, not Timing order.
-                foreach (var d in this.aa.Values)
+                foreach (var d in this.masterData.Values)
                 {
                     List<SkillMotionMoveSetMasterData> list;
                     if (motionMoveSet.TryGetValue(d.MotionID, out list))

@@ -35,7 +35,7 @@ namespace Fenlaria.Common.Master
 
             if (base.ReadMasterData(filePath))
             {
-                foreach (var d in this.aa.Values)
+                foreach (var d in this.masterData.Values)
                 {
                     List<SkillMoveSetMasterData> list;
                     if (moveSet.TryGetValue(d.SkillID, out list))

@@ -36,7 +36,7 @@ namespace Fenlaria.Common.Master
             if (base.ReadMasterData(filePath))
             {
                 // Windows keep the base table's enumeration order, not sorted by start.
-                foreach (var d in this.aa.Values)
+                foreach (var d in this.masterData.Values)
                 {
                     List<SkillSuperArmorSetMasterData> list;
                     if (superArmorSet.TryGetValue(d.SkillID, out list))

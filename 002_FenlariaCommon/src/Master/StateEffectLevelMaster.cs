@@ -52,8 +52,8 @@ namespace Fenlaria.Common.Master
         {
             // Replaces the base dictionary instead of calling the base reader, so both indexes are
             // rebuilt together in one pass.
-            dictionaryMasterData = createMasterData ();
-            dictionaryMasterData.Clear ();
+            masterData = createMasterData ();
+            masterData.Clear ();
             // The level index is cleared in place; if the CSV read fails it stays empty while the
             // main dictionary is fresh and empty too.
             levelMasterData.Clear ();
@@ -70,7 +70,7 @@ namespace Fenlaria.Common.Master
                     {
                         // A duplicate ID aborts the whole load with the repeated ID in the
                         // message.
-                        dictionaryMasterData.Add ( masterData.ID, masterData );
+                        this.masterData.Add ( masterData.ID, masterData );
                     }
                     catch ( System.ArgumentException e )
                     {

@@ -61,7 +61,7 @@ namespace Fenlaria.Common.Master
         /// <returns></returns>
         bool TryGetMasterData( int id, out TextMasterData textMaster)
         {
-            if ( dictionaryMasterData.TryGetValue ( id, out textMaster ) )
+            if ( masterData.TryGetValue ( id, out textMaster ) )
             {
                 return true;
             }

@@ -53,7 +53,7 @@ namespace Fenlaria.Common.Master
         {
             // Linear scan with exact, case-sensitive string comparison; a null name matches only a
             // row whose name is null.
-            foreach (VersionMasterData data in dictionaryMasterData.Values)
+            foreach (VersionMasterData data in masterData.Values)
             {
                 if (versionName == data.VersionName)
                 {
@@ -71,7 +71,7 @@ namespace Fenlaria.Common.Master
         {
             List<string> list = new List<string>();
 
-            foreach (VersionMasterData data in dictionaryMasterData.Values)
+            foreach (VersionMasterData data in masterData.Values)
             {
                 list.Add(data.VersionName);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.AddPowerupSlot; }
+			get { return (byte)ResponseCode.AddPowerupSlot; }
 		}
 
 		/// <summary> パワーアップスロット追加成功Or失敗 </summary>

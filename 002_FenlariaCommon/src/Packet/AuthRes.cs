@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class AuthRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.Auth; } }
+        public override byte Code{ get{ return (byte)ResponseCode.Auth; } }
         /// <summary>
         /// 認証結果
         /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -15,7 +16,7 @@ namespace Fenlaria.Common.Packet
 		/// </summary>
 		public override byte Code
 		{
-			get { return (byte)OperationCode.CharacterDeck; }
+			get { return (byte)ResponseCode.CharacterDeck; }
 		}
 
 		#region キャラクターデッキ更新成功時のパラメーター

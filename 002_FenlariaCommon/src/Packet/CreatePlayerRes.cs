@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -14,7 +15,7 @@ namespace Fenlaria.Common.Packet
 		/// </summary>
 		public override byte Code
 		{
-			get { return (byte)OperationCode.CreatePlayer; }
+			get { return (byte)ResponseCode.CreatePlayer; }
 		}
 
 		#region パラメーター

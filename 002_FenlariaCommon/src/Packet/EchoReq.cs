@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class EchoReq : PacketBase
     {
-        public override byte Code { get { return Operation.Echo; } }
+        public override byte Code { get { return (byte)RequestCode.Echo; } }
 
         [PacketParameter(Code = 10, IsOptional = false)]
         public String Text { get; set; }

@@ -4,6 +4,7 @@ using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
 using Fenlaria.Common.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.EnterLobby; }
+			get { return (byte)ResponseCode.EnterLobby; }
 		}
 
 		/// <summary> 入室成功Or入室失敗 </summary>

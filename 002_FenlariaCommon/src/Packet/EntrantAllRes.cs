@@ -4,6 +4,7 @@ using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
 using Fenlaria.Common.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.EntrantAll; }
+			get { return (byte)ResponseCode.EntrantAll; }
 		}
 
 		/// <summary> ロビー内の他のプレイヤー情報 </summary>

@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class EvolutionRes : PacketBase
     {
-        public override byte Code { get { return Operation.Evolution; } }
+        public override byte Code { get { return (byte)ResponseCode.Evolution; } }
 
         [PacketParameter(Code = ParameterKey.Success, IsOptional = false)]
         public bool Result { get; set; }

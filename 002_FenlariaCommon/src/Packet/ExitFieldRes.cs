@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -8,7 +9,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class ExitFieldRes : PacketBase
     {
-        public override byte Code { get { return Operation.ExitFieldEvent; } }
+        public override byte Code { get { return (byte)ResponseCode.ExitField; } }
 
         public ExitFieldRes() { }
         public ExitFieldRes(Dictionary<byte, object> parameters) : base(parameters) { }

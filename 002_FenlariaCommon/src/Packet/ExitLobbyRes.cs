@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -13,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		/// </summary>
 		public override byte Code
 		{
-			get { return (byte)OperationCode.ExitLobby; }
+			get { return (byte)ResponseCode.ExitLobby; }
 		}
 
 		public ExitLobbyRes()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -8,7 +9,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class FieldListRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.FieldList; } }
+        public override byte Code{ get{ return (byte)ResponseCode.FieldList; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = 12, IsOptional = false )]public Dictionary< byte, object >[] FieldListPackets { get; set; }
 
         public FieldListRes() : base()

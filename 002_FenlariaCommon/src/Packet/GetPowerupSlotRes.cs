@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class GetPowerupSlotRes : PacketBase
     {
-        public override byte Code { get { return Operation.GetPowerupSlot; } }
+        public override byte Code { get { return (byte)ResponseCode.GetPowerupSlot; } }
 
         /// <summary>
         /// 差分合成先キャラクターのPlayerCharacterUUID

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// オペレーションコード
         /// </summary>
-        public override byte Code{ get{ return (byte)OperationCode.GmCommand; } }
+        public override byte Code{ get{ return (byte)ResponseCode.GmCommand; } }
         /// <summary>
         /// 結果テキスト
         /// </summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -31,7 +32,7 @@ namespace Fenlaria.Common.Packet
 
 	public class TeamInfoEvent : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamInfo; } }
+		override public byte Code { get { return (byte)EventCode.TeamInfo; } }
 		/// <summary>
 		/// Nested team dictionary under key 20, filled by StoreTeamParameter and read by
 		/// GetTeamParameter.
@@ -117,7 +118,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamMemberReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamMember; } }
+		override public byte Code { get { return (byte)RequestCode.TeamMember; } }
 		[PacketParameter(Code = 11)]					//!< チームID
 		public long TeamId { get; set; }      			
 
@@ -136,7 +137,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamMemberRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamMember; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamMember; } }
 		[PacketParameter(Code = 11)]					//!< チームID
 		public long TeamId { get; set; }      			
 		[PacketParameter(Code = 179)]                    //!< メンバー情報
@@ -188,7 +189,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamCreateReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamCreate; } }
+		override public byte Code { get { return (byte)RequestCode.TeamCreate; } }
 		[PacketParameter(Code = 91)]					//!< チーム名
 		public string TeamName { get; set; }      			
 		[PacketParameter(Code = 10)]					//!< パスワード
@@ -214,7 +215,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamCreateRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamCreate; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamCreate; } }
 		/// <summary>
 		/// Result is a byte status; the values that count as success are not set in this file.
 		/// </summary>
@@ -236,7 +237,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamSearchReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamSearch; } }
+		override public byte Code { get { return (byte)RequestCode.TeamSearch; } }
 
 		public TeamSearchReq()
 			: base()
@@ -253,7 +254,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamSearchRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamSearch; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamSearch; } }
 		[PacketParameter(Code = 20)]                    //!< チーム情報
 		public Dictionary<byte, object>[] Parameters_TeamInfo { get; set; }      
 
@@ -310,7 +311,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamJoinReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamJoin; } }
+		override public byte Code { get { return (byte)RequestCode.TeamJoin; } }
 		[PacketParameter(Code = 11)]					//!< チームID
 		public long TeamId { get; set; }      			
 		[PacketParameter(Code = 10)]					//!< パスワード
@@ -331,7 +332,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamJoinRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamJoin; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamJoin; } }
 		[PacketParameter(Code = 16)]					//!< 成否
 		public byte Result { get; set; }
 
@@ -350,7 +351,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamMemberSearchReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamMemberSearch; } }
+		override public byte Code { get { return (byte)RequestCode.TeamMemberSearch; } }
 
 		public TeamMemberSearchReq()
 			: base()
@@ -368,7 +369,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamMemberSearchRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamMemberSearch; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamMemberSearch; } }
 		[PacketParameter(Code = 179)]                    //!< メンバー情報
 		public Dictionary<byte, object>[] Parameters_MemberInfo { get; set; }      
 
@@ -416,7 +417,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamInviteReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamInvite; } }
+		override public byte Code { get { return (byte)RequestCode.TeamInvite; } }
 		[PacketParameter(Code = 11)]					//!< プレーヤーID
 		public long PlayerId { get; set; }      			
 
@@ -482,7 +483,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamInfoReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamInfo; } }
+		override public byte Code { get { return (byte)RequestCode.TeamInfo; } }
 		public TeamInfoReq()
 			: base()
 		{
@@ -498,7 +499,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamRemoveMemberReq : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamRemoveMember; } }
+		override public byte Code { get { return (byte)RequestCode.TeamRemoveMember; } }
 		[PacketParameter(Code = 11)]					//!< プレイヤーID
 		public long PlayerId { get; set; }
 
@@ -517,7 +518,7 @@ namespace Fenlaria.Common.Packet
 	/// </summary>
 	public class TeamRemoveMemberRes : PacketBase
 	{
-		override public byte Code { get { return (byte)PacketCodes.TeamRemoveMember; } }
+		override public byte Code { get { return (byte)ResponseCode.TeamRemoveMember; } }
 		[PacketParameter(Code = 11)]					//!< プレイヤーID
 		public long PlayerId { get; set; }
 		[PacketParameter(Code = 16)]					//!< 成否

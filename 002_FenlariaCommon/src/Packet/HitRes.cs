@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットタイプコード
         /// </summary>
-        public override byte Code { get { return (byte)PacketType.HitRes; } }
+        public override byte Code { get { return (byte)ResponseCode.Hit; } }
 
         /// <summary>
         /// ダメージイベント

@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class LobbyNumRes : PacketBase
     {
-        public override byte Code { get { return Operation.LobbyNum; } }
+        public override byte Code { get { return (byte)ResponseCode.LobbyNum; } }
 
         /// <summary>
         /// Literal key 12, matching the list key in LobbyListRes.

@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -8,7 +9,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class LoginRes : PacketBase
     {
-        public override byte Code { get { return Operation.Login; } }
+        public override byte Code { get { return (byte)ResponseCode.Login; } }
 
 
         /// <summary>

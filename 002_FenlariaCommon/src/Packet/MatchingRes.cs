@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,8 +10,8 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class MatchingRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.Matching; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.MatchingRequestType, IsOptional = false )]public Byte _matchingRequestType { get; set; }
+        public override byte Code{ get{ return (byte)ResponseCode.Matching; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Type, IsOptional = false )]public Byte _matchingRequestType { get; set; }
         public MatchingRequestType MatchingRequestType{ get{ return (MatchingRequestType)_matchingRequestType; } set{ _matchingRequestType = (Byte)value; } }
         /// <summary>
         /// Optional, so a response without it reads as the MatchingResult enum value for zero.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -13,7 +14,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットタイプコード
         /// </summary>
-        public override byte Code { get { return (byte)PacketType.MoveEvent; } }
+        public override byte Code { get { return (byte)EventCode.Move; } }
 
         /// <summary>
         /// フィールド内ID

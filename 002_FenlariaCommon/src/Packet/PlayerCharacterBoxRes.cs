@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class PlayerCharacterBoxRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.PlayerCharacterBox; } }
+        public override byte Code{ get{ return (byte)ResponseCode.PlayerCharacterStorage; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Capacity, IsOptional = false )]public Int32 Capacity { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = 126, IsOptional = false )]public Int32 Count { get; set; }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットタイプコード
         /// </summary>
-        public override byte Code { get { return (byte)PacketType.PlayerItemAllRes; } }
+        public override byte Code { get { return (byte)ResponseCode.PlayerItemAll; } }
 
         /// <summary>
         /// プレイヤー所持アイテムパラメーター

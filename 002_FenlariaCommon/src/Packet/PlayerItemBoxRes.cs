@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットタイプコード
         /// </summary>
-        public override byte Code { get { return (byte)PacketType.PlayerItemBoxRes; } }
+        public override byte Code { get { return (byte)ResponseCode.PlayerItemBox; } }
 
         /// <summary>
         /// 保持限界

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -17,7 +18,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットタイプコード
         /// </summary>
-        public override byte Code { get { return (byte)PacketType.RankingListRes; } }
+        public override byte Code { get { return (byte)ResponseCode.RankingList; } }
 
         /// <summary>
         /// ランキングID

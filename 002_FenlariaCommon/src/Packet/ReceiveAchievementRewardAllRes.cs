@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.GameParameter;
 
 namespace Fenlaria.Common.Packet
 {

@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class RemainingTimeReq : PacketBase
     {
-        public override byte Code { get { return Operation.SyncRemainingTime; } }
+        public override byte Code { get { return (byte)RequestCode.RemainingTime; } }
 
         /// <summary>
         /// Literal key 70 is also used for BattleFieldId in EnterFieldRes and AreaId in EntrantRes.

@@ -1,16 +1,17 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
     /// <summary>
-    /// Response carrying a remaining time for OperationCode.RemainingTime; Second is 16-bit, so the
+    /// Response carrying a remaining time for ResponseCode.RemainingTime; Second is 16-bit, so the
     /// server can send at most 32767 seconds.
     /// </summary>
     public class RemainingTimeRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.RemainingTime; } }
+        public override byte Code{ get{ return (byte)ResponseCode.RemainingTime; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = 127, IsOptional = false )]public Int16 Second { get; set; }
         /// <summary>
         /// Optional on the wire, so FieldStateType reads as the enum value for zero when the key

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class RetainPlayerRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.RetainPlayer; } }
+        public override byte Code{ get{ return (byte)ResponseCode.RetainPlayer; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int64 PlayerId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Name, IsOptional = false )]public String Name { get; set; }
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SelectCharacterDeckRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.SelectCharacterDeck; } }
+        public override byte Code{ get{ return (byte)ResponseCode.SelectCharacterDeck; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 DeckId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
 

@@ -3,6 +3,7 @@ using Fenlaria.Common.Packet;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.SellMultiPlayerCharacterCalc; }
+			get { return (byte)ResponseCode.SellMultiPlayerCharacterCalc; }
 		}
 
 		/// <summary> 成功Or失敗 </summary>

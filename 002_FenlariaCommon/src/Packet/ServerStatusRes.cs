@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,8 +10,8 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class ServerStatusRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.ServerStatus; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.ServerStatusParams, IsOptional = false )]public Dictionary< int, object >[] Parameters { get; set; }
+        public override byte Code{ get{ return (byte)ResponseCode.ServerStatus; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Collection, IsOptional = false )]public Dictionary< int, object >[] Parameters { get; set; }
 
         public ServerStatusRes() : base()
         {

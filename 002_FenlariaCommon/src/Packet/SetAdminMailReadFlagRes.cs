@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.SetAdminMailReadFlag; }
+			get { return (byte)ResponseCode.SetAdminMailReadFlag; }
 		}
 
 		/// <summary> 添付したメールのインデックス（リスト内の位置） </summary>

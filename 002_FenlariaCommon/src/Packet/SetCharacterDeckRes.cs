@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SetCharacterDeckRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.SetCharacterDeck; } }
+        public override byte Code{ get{ return (byte)ResponseCode.SetCharacterDeck; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 DeckId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Byte _setCharacterDeckResult { get; set; }
         /// <summary>

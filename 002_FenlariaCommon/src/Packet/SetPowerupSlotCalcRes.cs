@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SetPowerupSlotCalcRes : PacketBase
     {
-        public override byte Code { get { return Operation.SetPowerupSlotCalc; } }
+        public override byte Code { get { return (byte)ResponseCode.SetPowerupSlotCalc; } }
         
 		[PacketParameter(Code = ParameterKey.Success, IsOptional = false)]
         public bool Result { get; set; }

@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SetPowerupSlotRes : PacketBase
     {
-        public override byte Code { get { return Operation.SetPowerupSlot; } }
+        public override byte Code { get { return (byte)ResponseCode.SetPowerupSlot; } }
         
         [PacketParameter(Code = ParameterKey.Success, IsOptional = false)]
         public bool Result { get; set; }

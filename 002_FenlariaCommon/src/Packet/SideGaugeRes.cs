@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SideGaugeRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.SideGauge; } }
+        public override byte Code{ get{ return (byte)ResponseCode.SideGauge; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.RedRemain, IsOptional = false )]public Int32 RedRemain { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.RedTotal, IsOptional = false )]public Int32 RedTotal { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.BlueRemain, IsOptional = false )]public Int32 BlueRemain { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,10 +10,10 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SkillCastMarkerEvent : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.SkillCastMarkerEvent; } }
+        public override byte Code{ get{ return (byte)EventCode.SkillCastMarker; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.InFieldId, IsOptional = false )]public Int16 InFieldId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 SkillCastMarkerId { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Position, IsOptional = false )]public Int16[] _position { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.StartPos, IsOptional = false )]public Int16[] _position { get; set; }
         private float[] floatPosition = new float[ 3 ];
         /// <summary>
         /// The getter refills one shared buffer on every read, so callers that keep the returned
@@ -29,7 +30,7 @@ namespace Fenlaria.Common.Packet
                 Utility.SetFloatToRoundShort(_position, value);
             }
         }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Rotation, IsOptional = false )]public Int16 _rotation { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Direction, IsOptional = false )]public Int16 _rotation { get; set; }
         public float Rotation{
             get {
                 return Utility.ToDeployFloat(_rotation);

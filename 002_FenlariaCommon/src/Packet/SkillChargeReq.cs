@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SkillChargeReq : PacketBase
     {
-        public override byte Code { get { return Operation.SyncSkillCharge; } }
+        public override byte Code { get { return (byte)RequestCode.SkillCharge; } }
 
 
         [PacketParameter(Code = ParameterKey.Ability, IsOptional = false)]

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Fenlaria.Common.Packet;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.SynchroFusionCalc; }
+			get { return (byte)ResponseCode.SynchroFusionCalc; }
 		}
 
 		/// <summary> 成功Or失敗 </summary>

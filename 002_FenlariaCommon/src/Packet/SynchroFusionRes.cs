@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garnorex.Photon;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
 	{
 		public override byte Code
 		{
-			get { return (byte)OperationCode.SynchroFusion; }
+			get { return (byte)ResponseCode.SynchroFusion; }
 		}
 
 		/// <summary> パワーアップ成功Or失敗 </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,8 +11,8 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class TargetMarkerAllRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.TargetMarkerAll; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.ParameterArray, IsOptional = false )]public Dictionary< byte, object >[] Parameters { get; set; }
+        public override byte Code{ get{ return (byte)ResponseCode.TargetMarkerAll; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Collection, IsOptional = false )]public Dictionary< byte, object >[] Parameters { get; set; }
 
         public TargetMarkerAllRes() : base()
         {

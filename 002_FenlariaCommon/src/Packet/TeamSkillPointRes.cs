@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,9 +10,9 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class TeamSkillPointRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.TeamSkillPoint; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.RedPoint, IsOptional = false )]public Byte RedPoint { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.BluePoint, IsOptional = false )]public Byte BluePoint { get; set; }
+        public override byte Code{ get{ return (byte)ResponseCode.TeamSkillPoint; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.RedTeamSkillPoint, IsOptional = false )]public Byte RedPoint { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.BlueTeamSkillPoint, IsOptional = false )]public Byte BluePoint { get; set; }
 
         public TeamSkillPointRes() : base()
         {

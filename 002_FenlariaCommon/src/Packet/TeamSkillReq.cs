@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
 using System;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class TeamSkillReq : PacketBase
     {
-        public override byte Code { get { return Operation.SyncTeamSkill; } }
+        public override byte Code { get { return (byte)RequestCode.TeamSkill; } }
 
 
         [PacketParameter(Code = ParameterKey.InFieldCasterId, IsOptional = false)]

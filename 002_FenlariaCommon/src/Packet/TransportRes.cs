@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,10 +10,10 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class TransportRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.Transport; } }
+        public override byte Code{ get{ return (byte)ResponseCode.Transport; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.InFieldId, IsOptional = false )]public Int16 InFieldId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Parameter, IsOptional = false )]public Dictionary< byte, object >[] Parameters { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Collection, IsOptional = false )]public Dictionary< byte, object >[] Parameters { get; set; }
 
         public TransportRes() : base()
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,11 +10,11 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class UsePlayerItemRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.UsePlayerItem; } }
+        public override byte Code{ get{ return (byte)ResponseCode.UsePlayerItem; } }
         ///<summary>アイテムスロット</summary>
         [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 Index { get; set; }
         ///<summary>アイテムマスターID</summary>
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.ItemMasterId, IsOptional = false )]public Int32 ItemMasterId { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.ItemId, IsOptional = false )]public Int32 ItemMasterId { get; set; }
         /// <summary>
         /// StackRemain is the stack count left in the slot after use.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,8 +10,8 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class WarpRes : Garnorex.Photon.Packet.PacketBase
     {
-        public override byte Code{ get{ return (byte)OperationCode.Warp; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.WarpPosition, IsOptional = false )]public Int16[] _position { get; set; }
+        public override byte Code{ get{ return (byte)ResponseCode.Warp; } }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.DestPos, IsOptional = false )]public Int16[] _position { get; set; }
         private float[] floatPosition = new float[ 3 ];
         public float[] Position{
             get {

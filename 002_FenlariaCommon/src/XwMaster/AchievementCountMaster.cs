@@ -38,8 +38,8 @@ namespace Fenlaria.Common.XwMaster
 		/// </summary>
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
+			masterData = createMasterData();
+			masterData.Clear();
 			list.Clear();
 			System.Collections.Generic.Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
@@ -53,7 +53,7 @@ namespace Fenlaria.Common.XwMaster
 				{
 					// The keyed Add runs first, so a duplicate ID throws before the row reaches
 					// the list, and the two stores hold the same rows.
-					aa.Add(data.ID, data);
+					masterData.Add(data.ID, data);
 					list.Add(data);
 				}
 				catch (System.ArgumentException e)

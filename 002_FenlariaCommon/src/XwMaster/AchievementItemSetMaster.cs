@@ -9,7 +9,7 @@ namespace Fenlaria.Common.XwMaster
 		private static readonly Fenlaria.Common.XwMaster.AchievementItemSetMaster instance = new Fenlaria.Common.XwMaster.AchievementItemSetMaster();
 		/// <summary>
 		/// Static although the class is a singleton, so it is cleared on every reload together with
-		/// aa.
+		/// masterData.
 		/// </summary>
 		private static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<Fenlaria.Common.XwMaster.AchievementItemSetMasterData>> masterDataListDic = new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<Fenlaria.Common.XwMaster.AchievementItemSetMasterData>>();
 
@@ -34,8 +34,8 @@ namespace Fenlaria.Common.XwMaster
 
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
+			masterData = createMasterData();
+			masterData.Clear();
 			masterDataListDic.Clear();
 			System.Collections.Generic.Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
@@ -47,7 +47,7 @@ namespace Fenlaria.Common.XwMaster
 				Fenlaria.Common.XwMaster.AchievementItemSetMasterData data = new Fenlaria.Common.XwMaster.AchievementItemSetMasterData(row);
 				try
 				{
-					// A duplicate ID throws in aa.Add before the grouping step, so the grouped
+					// A duplicate ID throws in masterData.Add before the grouping step, so the grouped
 					// lists never hold a rejected row.
 					addMasterData(data);
 				}
@@ -61,7 +61,7 @@ namespace Fenlaria.Common.XwMaster
 
 		private bool addMasterData(Fenlaria.Common.XwMaster.AchievementItemSetMasterData data)
 		{
-			aa.Add(data.ID, data);
+			masterData.Add(data.ID, data);
 			System.Collections.Generic.List<Fenlaria.Common.XwMaster.AchievementItemSetMasterData> dataList;
 			// Creates a new list the first time an achievement appears; later rows append to it in
 			// file order.

@@ -48,7 +48,7 @@ namespace Fenlaria.Common.XwMaster
         public string GetDisplayName(int id)
         {
             AchievementTabMasterData data;
-            if (dictionaryMasterData.TryGetValue(id, out data))
+            if (masterData.TryGetValue(id, out data))
             {
                 return data.DisplayName;
             }

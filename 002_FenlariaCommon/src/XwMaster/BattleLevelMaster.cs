@@ -29,8 +29,8 @@ namespace Fenlaria.Common.XwMaster
 		/// </summary>
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
+			masterData = createMasterData();
+			masterData.Clear();
 			System.Collections.Generic.Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
 			{
@@ -43,7 +43,7 @@ namespace Fenlaria.Common.XwMaster
 				{
 					// BattleLevel is the key, so two rows with the same level throw, and the
 					// exception names the duplicate level.
-					aa.Add(data.BattleLevel, data);
+					masterData.Add(data.BattleLevel, data);
 				}
 				catch (System.ArgumentException e)
 				{
@@ -58,7 +58,7 @@ namespace Fenlaria.Common.XwMaster
 		/// </summary>
 		public bool TryGetMasterDataByBattleLevel(int battleLevel, out Fenlaria.Common.XwMaster.BattleLevelMasterData data)
 		{
-			if (aa.TryGetValue(battleLevel, out data))
+			if (masterData.TryGetValue(battleLevel, out data))
 			{
 				return true;
 			}

@@ -32,7 +32,7 @@ namespace Fenlaria.Common.XwMaster
             // 特殊な戦闘結果のデータを追加する
             BattleResultMasterData rewardResult = new BattleResultMasterData();
             // Throws if the CSV itself already contains id 0, because Add rejects duplicate keys.
-            aa.Add(rewardResult.ID, rewardResult);
+            masterData.Add(rewardResult.ID, rewardResult);
 
             return true;
         }

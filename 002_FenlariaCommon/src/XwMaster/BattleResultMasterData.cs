@@ -57,23 +57,23 @@ namespace Fenlaria.Common.XwMaster
 
                 if (completeWinFlag)
                 {
-                    resultList.Add(BattleResult.COMPLETE_WIN);
+                    resultList.Add(BattleResult.CompleteWin);
                 }
                 if (winFlag)
                 {
-                    resultList.Add(BattleResult.WIN);
+                    resultList.Add(BattleResult.Win);
                 }
                 if (drawFlag)
                 {
-                    resultList.Add(BattleResult.DRAW);
+                    resultList.Add(BattleResult.Draw);
                 }
                 if (loseFlag)
                 {
-                    resultList.Add(BattleResult.LOSE);
+                    resultList.Add(BattleResult.Lose);
                 }
                 if (completeDefeatFlag)
                 {
-                    resultList.Add(BattleResult.COMPLETE_DEFEAT);
+                    resultList.Add(BattleResult.CompleteDefeat);
                 }
             }
             catch (IndexOutOfRangeException oe)
@@ -106,11 +106,11 @@ namespace Fenlaria.Common.XwMaster
         {
             id = 0;
             name = string.Empty;
-            resultList.Add(BattleResult.COMPLETE_WIN);
-            resultList.Add(BattleResult.WIN);
-            resultList.Add(BattleResult.DRAW);
-            resultList.Add(BattleResult.LOSE);
-            resultList.Add(BattleResult.COMPLETE_DEFEAT);
+            resultList.Add(BattleResult.CompleteWin);
+            resultList.Add(BattleResult.Win);
+            resultList.Add(BattleResult.Draw);
+            resultList.Add(BattleResult.Lose);
+            resultList.Add(BattleResult.CompleteDefeat);
         }
     }
 }

@@ -29,9 +29,9 @@ namespace Fenlaria.Common.XwMaster
 
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
-			// The character index is static and is cleared together with aa on each reload.
+			masterData = createMasterData();
+			masterData.Clear();
+			// The character index is static and is cleared together with masterData on each reload.
 			charaIdDic.Clear();
 			System.Collections.Generic.Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
@@ -55,9 +55,9 @@ namespace Fenlaria.Common.XwMaster
 
 		private void addMasterData(Fenlaria.Common.XwMaster.CharaDescriptionMasterData data)
 		{
-			// The ID is added first. If the CharacterId Add then fails, the row stays in aa but
+			// The ID is added first. If the CharacterId Add then fails, the row stays in masterData but
 			// not in charaIdDic, and the exception message shows only the ID.
-			aa.Add(data.ID, data);
+			masterData.Add(data.ID, data);
 			charaIdDic.Add(data.CharacterId, data);
 		}
 

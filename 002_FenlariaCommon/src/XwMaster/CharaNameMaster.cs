@@ -29,8 +29,8 @@ namespace Fenlaria.Common.XwMaster
 
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
+			masterData = createMasterData();
+			masterData.Clear();
 			charaIdDic.Clear();
 			System.Collections.Generic.Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
@@ -56,7 +56,7 @@ namespace Fenlaria.Common.XwMaster
 		{
 			// A duplicate CharacterId throws after the ID has already been added, and the error
 			// reports only the ID.
-			aa.Add(data.ID, data);
+			masterData.Add(data.ID, data);
 			charaIdDic.Add(data.CharacterId, data);
 		}
 

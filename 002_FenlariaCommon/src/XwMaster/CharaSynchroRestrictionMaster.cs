@@ -31,8 +31,8 @@ namespace Fenlaria.Common.XwMaster
 
 		public override bool ReadMasterData(string filePath)
 		{
-			aa = createMasterData();
-			aa.Clear();
+			masterData = createMasterData();
+			masterData.Clear();
 			masterDataList.Clear();
 			Dictionary<int, string[]> csvDic;
 			if (!Utility.ConvertCSVToDictionary(filePath, out csvDic))
@@ -44,7 +44,7 @@ namespace Fenlaria.Common.XwMaster
 				Fenlaria.Common.XwMaster.CharaSynchroRestrictionMasterData data = new Fenlaria.Common.XwMaster.CharaSynchroRestrictionMasterData(row);
 				try
 				{
-					aa.Add(data.ID, data);
+					masterData.Add(data.ID, data);
 					masterDataList.Add(data);
 				}
 				catch (ArgumentException e)

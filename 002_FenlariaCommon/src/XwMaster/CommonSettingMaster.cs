@@ -48,9 +48,9 @@ namespace Fenlaria.Common.XwMaster
         /// <returns>結果。</returns>
         public override bool ReadMasterData(string filePath)
         {
-            // aa is recreated but never filled; only settingDictionary holds the loaded values.
-            aa = createMasterData();
-            aa.Clear();
+            // masterData is recreated but never filled; only settingDictionary holds the loaded values.
+            masterData = createMasterData();
+            masterData.Clear();
             settingDictionary.Clear();
             Dictionary<int, string[]> dic;
             if (Utility.ConvertCSVToDictionary(filePath, out dic))

@@ -47,8 +47,8 @@ namespace Fenlaria.Common.XwMaster
         /// </summary>
         public override bool ReadMasterData(string filePath)
         {
-            aa = createMasterData();
-            aa.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             Dictionary<int, string[]> dic;
             if (Utility.ConvertCSVToDictionary(filePath, out dic))
             {
@@ -74,8 +74,8 @@ namespace Fenlaria.Common.XwMaster
 
         private void addMasterData(RewardBattleResultItemGroupSetMasterData data)
         {
-            // The row is added to aa first, so a duplicate id throws before the index is touched.
-            aa.Add(data.ID, data);
+            // The row is added to masterData first, so a duplicate id throws before the index is touched.
+            masterData.Add(data.ID, data);
             List<int> rewardItemGroup;
             if (!rewardBattleResultDic.TryGetValue(data.RewardBattleResultId, out rewardItemGroup))
             {

@@ -44,8 +44,8 @@ namespace Fenlaria.Common.XwMaster
         /// </summary>
         public override bool ReadMasterData(string filePath)
         {
-            aa = createMasterData();
-            aa.Clear();
+            masterData = createMasterData();
+            masterData.Clear();
             Dictionary<int, string[]> dic;
             if (Utility.ConvertCSVToDictionary(filePath, out dic))
             {
@@ -70,7 +70,7 @@ namespace Fenlaria.Common.XwMaster
 
         private void addMasterData(RewardBattleResultMasterData data)
         {
-            aa.Add(data.ID, data);
+            masterData.Add(data.ID, data);
             Dictionary<BattleResult, Dictionary<BattleRank, RewardBattleResultMasterData>> battleResultDic;
             if (!categorizedDic.TryGetValue(data.BattleFieldId, out battleResultDic))
             {
@@ -109,11 +109,11 @@ namespace Fenlaria.Common.XwMaster
                 return false;
             }
             Dictionary<BattleRank, RewardBattleResultMasterData> rewardArrayListDic;
-            if (!battleResultDic.TryGetValue(result, out rewardArrayListDic) && !battleResultDic.TryGetValue(BattleResult.NONE, out rewardArrayListDic))
+            if (!battleResultDic.TryGetValue(result, out rewardArrayListDic) && !battleResultDic.TryGetValue(BattleResult.Undefined, out rewardArrayListDic))
             {
                 return false;
             }
-            if (!rewardArrayListDic.TryGetValue(rank, out data) && !rewardArrayListDic.TryGetValue(BattleRank.NONE, out data))
+            if (!rewardArrayListDic.TryGetValue(rank, out data) && !rewardArrayListDic.TryGetValue(BattleRank.Undefiend, out data))
             {
                 return false;
             }

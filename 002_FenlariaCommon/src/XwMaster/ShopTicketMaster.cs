@@ -17,8 +17,8 @@ namespace Fenlaria.Common.XwMaster
         static readonly ShopTicketMaster instance = new ShopTicketMaster();
 
         /// <summary>
-        /// Tickets are stored in this own dictionary, not aa; lookups go through the override
-        /// below.
+        /// Tickets are stored in this own dictionary, which hides the base one; lookups go through
+        /// the override below.
         /// </summary>
         Dictionary<int, ShopTicketMasterData> masterData = new Dictionary<int, ShopTicketMasterData>();
 
