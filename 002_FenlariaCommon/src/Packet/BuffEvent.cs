@@ -85,14 +85,9 @@ namespace Fenlaria.Common.Packet
             this.CoolTime = 1f;
         }
 
-        /// <summary>
-        /// The same defaults as the parameterless constructor are set after base(parameters) runs.
-        /// </summary>
         public BuffEvent(Dictionary<byte, object> parameters)
             : base(parameters)
         {
-            this.Speed = 0f;
-            this.CoolTime = 1f;
         }
 
         #region 独自処理

@@ -67,10 +67,6 @@ namespace Fenlaria.Common.Packet
         public BuffRes(Dictionary<byte, object> parameters)
             : base(parameters)
         {
-            // These run after the base constructor, so they replace any Speed or CoolTime from the
-            // dictionary with 0 and 1.
-            Speed = 0.0f;
-            CoolTime = 1.0f;
         }
 
         /// <summary>
