@@ -43,7 +43,7 @@ namespace Fenlaria.Common.Master
             }
             foreach (string[] row in csvData.Values)
             {
-                T data = (T)Activator.CreateInstance(typeof(T), BindingFlags.Public | BindingFlags.Instance | BindingFlags.DoNotWrapExceptions, null, new object[] { row }, null);
+                T data = (T)Activator.CreateInstance(typeof(T), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DoNotWrapExceptions, null, new object[] { row }, null);
                 try
                 {
                     masterData.Add(data.ID, data);

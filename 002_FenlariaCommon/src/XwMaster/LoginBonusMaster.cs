@@ -43,9 +43,8 @@ namespace Fenlaria.Common.XwMaster
         public override bool ReadMasterData(string filePath)
         {
             masterData = createMasterData();
-            // masterData is replaced, but groupedDic is never cleared, so reading a second time
-            // appends to the groups from the first read.
             masterData.Clear();
+            groupedDic.Clear();
 
             Dictionary<int, string[]> dataDic;
 

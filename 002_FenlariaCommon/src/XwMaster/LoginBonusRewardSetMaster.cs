@@ -43,10 +43,9 @@ namespace Fenlaria.Common.XwMaster
 
         public override bool ReadMasterData(string filePath)
         {
-            // This clears masterData only; loginBonusIdDic is never cleared, so rereading the file
-            // appends duplicate sets to the lists.
             masterData = createMasterData();
             masterData.Clear();
+            loginBonusIdDic.Clear();
 
             Dictionary<int, string[]> dataDic;
 

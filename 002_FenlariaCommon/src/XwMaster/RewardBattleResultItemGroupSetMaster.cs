@@ -42,13 +42,11 @@ namespace Fenlaria.Common.XwMaster
             return new Dictionary<int, RewardBattleResultItemGroupSetMasterData>();
         }
 
-        /// <summary>
-        /// Not cleared here, so reading twice appends the group ids to the existing lists again.
-        /// </summary>
         public override bool ReadMasterData(string filePath)
         {
             masterData = createMasterData();
             masterData.Clear();
+            rewardBattleResultDic.Clear();
             Dictionary<int, string[]> dic;
             if (Utility.ConvertCSVToDictionary(filePath, out dic))
             {

@@ -46,6 +46,7 @@ namespace Fenlaria.Common.XwMaster
         {
             masterData = createMasterData();
             masterData.Clear();
+            categorizedDic.Clear();
             Dictionary<int, string[]> dic;
             if (Utility.ConvertCSVToDictionary(filePath, out dic))
             {

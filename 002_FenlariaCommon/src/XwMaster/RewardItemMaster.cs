@@ -42,10 +42,9 @@ namespace Fenlaria.Common.XwMaster
 
         public override bool ReadMasterData(string filePath)
         {
-            // masterData is recreated, but rewardItemGroupDic is never cleared, so a reload
-            // appends and can inflate the group totals.
             masterData = createMasterData();
             masterData.Clear();
+            rewardItemGroupDic.Clear();
 
             Dictionary<int, string[]> dataDic;
 
