@@ -400,7 +400,7 @@ namespace Fenlaria.Common
             var bodyStr = str.Substring(leftIndex + 1, rightIndex - (leftIndex + 1));
             var afterStr = str.Substring(rightIndex + 1);
 
-            return new ExtString(beginStr, rightIndex, bodyStr, leftIndex, afterStr);
+            return new ExtString(beginStr, leftIndex, bodyStr, rightIndex, afterStr);
         }
 
         public static bool ConvertCSVToDictionary(string filepath, out Dictionary<int, string[]> csvData)
