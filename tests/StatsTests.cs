@@ -37,6 +37,12 @@ namespace Fenlaria.Common.Tests
             Assert.Equal(3, full.BattleLevel);
             Assert.Equal(new[] { 2277, 570, 285, 182 }, new[] { full.BaseHitPoint(), full.BaseAttack(), full.BaseExtra(), full.BaseDefense() });
             Assert.Equal(new[] { 2287, 590, 315, 222 }, new[] { full.HitPoint(), full.Attack(), full.Extra(), full.Defense() });
+            // battle level 2 scales by 120 %, and a whole result stays whole: 380 -> 456, 190 -> 228
+            full.SetBattleLevel(2);
+            Assert.Equal(new[] { 1822, 456, 228, 146 }, new[] { full.BaseHitPoint(), full.BaseAttack(), full.BaseExtra(), full.BaseDefense() });
+            // so does a whole percent of the base: 7 % of 100 is 7
+            Assert.Equal(7, new PowerupFusion(101, 2).CalculateBonus(8, 100));
+            Assert.Equal(7, new SynchroFusion().CalculateSynchroBonus(100, 7));
 
             var missing = Assert.Throws<Exception>(() => new PowerupFusion(101, 3));
             Assert.Contains("Id=101 Rank=3", missing.Message);

@@ -64,10 +64,10 @@ namespace Fenlaria.Common.Fusion
 		public int BaseHitPoint()
 		{
 			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupHitPoint( powerupLevel ), synchroHitPoint );
-			// ParameterOffset is a percent, e.g. 120 gives 1.2, so a base of 101 becomes
-			// ceil(121.2) = 122.
-			float barance = battleLevelMaster.ParameterOffset / 100f;
-			return ( int )Math.Ceiling( syhntesis * barance );
+			// ParameterOffset is a percent, divided out last so that a whole result stays whole:
+			// 120 on a base of 101 gives ceil(121.2) = 122, on 380 exactly 456.
+			double barance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( syhntesis * barance / 100d );
 		}
 
 		public int HitPoint()
@@ -79,8 +79,8 @@ namespace Fenlaria.Common.Fusion
 		public int BaseAttack()
 		{
 			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupAttack( powerupLevel ), synchroAttack );
-			float barance = battleLevelMaster.ParameterOffset / 100f;
-			return ( int )Math.Ceiling( syhntesis * barance );
+			double barance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( syhntesis * barance / 100d );
 		}
 
 		public int Attack()
@@ -91,8 +91,8 @@ namespace Fenlaria.Common.Fusion
 		public int BaseExtra()
 		{
 			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupExtra( powerupLevel ), synchroExtra );
-			float barance = battleLevelMaster.ParameterOffset / 100f;
-			return ( int )Math.Ceiling( syhntesis * barance );
+			double barance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( syhntesis * barance / 100d );
 		}
 
 		public int Extra()
@@ -103,8 +103,8 @@ namespace Fenlaria.Common.Fusion
 		public int BaseDefense()
 		{
 			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupDefense( powerupLevel ), synchroDefense );
-			float barance = battleLevelMaster.ParameterOffset / 100f;
-			return ( int )Math.Ceiling( syhntesis * barance );
+			double barance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( syhntesis * barance / 100d );
 		}
 
 		public int Defense()

@@ -19,9 +19,9 @@ namespace Fenlaria.Common.Fusion
 		/// <param name="synchro">Synchro.</param>
 		public int CalculateSynchroBonus( int baseParameter, int synchro )
 		{
-			// Synchro is a percent of the base, e.g. synchro 15 on 203 gives ceil(30.45) = 31.
-			double indexPer = synchro * 0.01;
-			return ( int )Math.Ceiling( baseParameter * indexPer );
+			// Synchro is a percent of the base, e.g. synchro 15 on 203 gives ceil(30.45) = 31;
+			// dividing by 100 last keeps a whole percent whole, so synchro 7 on 100 gives 7.
+			return ( int )Math.Ceiling( baseParameter * synchro / 100d );
 		}
 
 		/// <summary>
