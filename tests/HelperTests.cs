@@ -25,6 +25,7 @@ namespace Fenlaria.Common.Tests
             Assert.Equal(4, Utility.TeamSkill.GetBreakRemain(1000, 500, 25));
             Assert.Equal(4, Utility.TeamSkill.GetBreakRemain(1000, 100, 0));
             Assert.Equal(1, Utility.TeamSkill.GetBreakRemain(1000, 500, 80));
+            Assert.Equal(0, Utility.TeamSkill.GetBreakRemain(0, 500, 20));
         }
 
         [Fact]

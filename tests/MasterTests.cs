@@ -271,6 +271,8 @@ namespace Fenlaria.Common.Tests
             Assert.True(TextMaster.Instance.GetText(2, out text));
             Assert.Equal("一行目" + Environment.NewLine + "二行目", text);
             Assert.False(TextMaster.Instance.GetText(Absent, out text));
+            Assert.False(TextMaster.Instance.GetText(Absent, new[] { "x" }, out text));
+            Assert.False(TextMaster.Instance.GetText(Absent, Language.English, new[] { "x" }, out text));
             // a text whose braces do not form a placeholder gives false and keeps the error
             Assert.False(TextMaster.Instance.GetText(3, new[] { "x" }, out text));
             Assert.Contains("FormatException", TextMaster.Instance.ErrorString);

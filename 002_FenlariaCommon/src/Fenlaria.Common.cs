@@ -527,6 +527,7 @@ namespace Fenlaria.Common
 
             public static int GetBreakRemain(int maxSideGauge, int sideGauge, int point)
             {
+                if (maxSideGauge == 0) return 0;
                 //残りの破壊表示
                 //内容はサイドゲージ量によるものなので、サイドゲージ以降のロジックを利用する
                 return (int)(Math.Ceiling(Math.Max(Math.Max((sideGauge) * MAX_POINT / (maxSideGauge), defeat_lower_limit) - point, 0) / 10.0) + 1);

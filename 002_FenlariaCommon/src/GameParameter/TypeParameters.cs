@@ -9,8 +9,8 @@ namespace Fenlaria.Common.GameParameter
 		{
 			TeamType[] dictionary = new TeamType[] {
 				TeamType.Unknown,					// 0 無し
-				TeamType.Blue,
 				TeamType.Red,
+				TeamType.Blue,
 			};
 			// Indexes by the enum value, so any TeamType outside 0 to 2 throws
 			// IndexOutOfRangeException.

@@ -97,6 +97,10 @@ namespace Fenlaria.Common.Master
                     return false;
                 }
             }
+            else
+            {
+                return false;
+            }
 
             outString = getText;
 
@@ -128,6 +132,10 @@ namespace Fenlaria.Common.Master
                     ErrorString = e.ToString();
                     return false;
                 }
+            }
+            else
+            {
+                return false;
             }
 
             outString = getText;

@@ -31,7 +31,8 @@ namespace Fenlaria.Common.Packet
         public byte[] byteBuffTypes { get; set; }
 
         /// <summary>
-        /// Filled on the first read of NewBuffTypes and returned as the same array on later reads.
+        /// Filled on the first read of NewBuffTypes and returned as the same array on later reads,
+        /// until NewBuffTypes is set again.
         /// </summary>
         private BuffType[] newBuffType = null;
         public BuffType[] NewBuffTypes
@@ -41,8 +42,8 @@ namespace Fenlaria.Common.Packet
                 // With no raw byte array, every read returns a new empty array instead of null.
                 if (byteBuffTypes != null)
                 {
-                    // The array is built only once per instance, from the bytes present at the
-                    // first read.
+                    // The array is built from the bytes present at the first read after
+                    // NewBuffTypes was last set.
                     if (newBuffType == null)
                     {
                         newBuffType = new BuffType[byteBuffTypes.Length];
@@ -60,6 +61,7 @@ namespace Fenlaria.Common.Packet
             set
             {
                 // Replaces the raw byte array with one byte per BuffType, in the same order.
+                newBuffType = null;
                 byteBuffTypes = new byte[value.Length];
                 for (int i = 0; i < byteBuffTypes.Length; i++)
                 {
