@@ -406,7 +406,7 @@ namespace Fenlaria.Common
         public static bool ConvertCSVToDictionary(string filepath, out Dictionary<int, string[]> csvData)
         {
             var dictionary = new Dictionary<int, string[]>();
-            using (var filestream = new FileStream(filepath, FileMode.Open))
+            using (var filestream = new FileStream(filepath, FileMode.Open, FileAccess.Read))
             {
                 Stream stream;
                 if (IsDecrypt)
