@@ -278,6 +278,39 @@ namespace Fenlaria.Common.Tests
             Assert.Equal(new long[] { 1, 3 }, new TeamSearchRes(search.GetPacket()).GetTeamParameters().Select(t => t.TeamId));
         }
 
+        class ProbePacket<T> : PacketBase
+        {
+            public override byte Code { get { return 3; } }
+            [PacketParameter(Code = 1, IsOptional = false)]
+            public int Value { get; set; }
+            public ProbePacket() { }
+            public ProbePacket(Dictionary<byte, object> parameters) : base(parameters) { }
+        }
+
+        [Fact]
+        public void PacketsOfNewTypesBuildTheirMapsOnManyThreadsAtOnce()
+        {
+            // a new packet type for each public type of the base library and for its array, so
+            // that the shared readers and writers of new types are stored on several threads at once
+            var packets = typeof(object).Assembly.GetExportedTypes()
+                .Where(t => !t.IsGenericTypeDefinition && !t.IsByRefLike && !t.IsPointer && t != typeof(void))
+                .SelectMany(t => new[] { t, t.MakeArrayType() })
+                .Select(t => (PacketBase)Activator.CreateInstance(typeof(ProbePacket<>).MakeGenericType(t)))
+                .ToList();
+            int cached = PacketBase.getRefSize();
+            var faults = new System.Collections.Concurrent.ConcurrentBag<string>();
+            System.Threading.Tasks.Parallel.ForEach(packets, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 8 }, packet =>
+            {
+                var back = (PacketBase)Activator.CreateInstance(packet.GetType(), packet.GetPacket());
+                if (!packet.IsValid || !back.IsValid)
+                {
+                    faults.Add(packet.GetErrorMessage() + back.GetErrorMessage());
+                }
+            });
+            Assert.Empty(faults);
+            Assert.True(PacketBase.getRefSize() >= cached + packets.Count);
+        }
+
         [Fact]
         public void PacketCollectionBundlesCodesAndMapsInOrder()
         {

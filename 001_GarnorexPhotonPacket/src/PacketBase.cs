@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -9,12 +10,13 @@ namespace Garnorex.Photon.Packet
     {
         /// <summary>
         /// Generated readers are keyed by the concrete runtime type, so each message type emits its
-        /// IL once and every later instance reuses the delegate.
+        /// IL once and every later instance reuses the delegate. The caches are shared by every
+        /// thread, so they are concurrent dictionaries.
         /// </summary>
-        private static Dictionary<Type, Action<PacketBase, Dictionary<byte, object>>> setValueMethodList =
-            new Dictionary<Type, Action<PacketBase, Dictionary<byte, object>>>();
-        private static Dictionary<Type, Func<PacketBase, Dictionary<byte, object>>> getPacketMethodList =
-            new Dictionary<Type, Func<PacketBase, Dictionary<byte, object>>>();
+        private static ConcurrentDictionary<Type, Action<PacketBase, Dictionary<byte, object>>> setValueMethodList =
+            new ConcurrentDictionary<Type, Action<PacketBase, Dictionary<byte, object>>>();
+        private static ConcurrentDictionary<Type, Func<PacketBase, Dictionary<byte, object>>> getPacketMethodList =
+            new ConcurrentDictionary<Type, Func<PacketBase, Dictionary<byte, object>>>();
 
         public static string getCacheTypeName()
         {
@@ -70,8 +72,7 @@ namespace Garnorex.Photon.Packet
                 // キャッシュにデリゲートが無い場合、動的に生成
 
                 Action<PacketBase, Dictionary<byte, object>> method;
-                // Cache lookup and store are not synchronized, so two threads seeing a new type
-                // may each build a delegate; the last store wins.
+                // Two threads seeing a new type may each build a delegate; the last store wins.
                 if (!setValueMethodList.TryGetValue(this.GetType(), out method))
                 {
                     var methodProps = new DynamicMethod("IlSetValue", null, new Type[] { typeof(PacketBase), typeof(Dictionary<byte, object>) });
