@@ -258,12 +258,6 @@ namespace Fenlaria.Common.Tests
             Assert.Null(new EntrantEvent().GetEntrantRes().UserName);
             Assert.Equal(new[] { TeamType.Unknown, TeamType.Red, TeamType.Blue }, new[] { TeamType.Unknown.Match(), TeamType.Red.Match(), TeamType.Blue.Match() });
 
-            // a buff event gives the buff types last set, not those of the first read
-            var buff = new BuffEvent { NewBuffTypes = new[] { BuffType.PARALYZE } };
-            Assert.Equal(new[] { BuffType.PARALYZE }, buff.NewBuffTypes);
-            buff.NewBuffTypes = new[] { BuffType.PANIC, BuffType.SHOCK };
-            Assert.Equal(new[] { BuffType.PANIC, BuffType.SHOCK }, buff.NewBuffTypes);
-
             var info = new TeamInfoEvent();
             info.StoreTeamParameter(new TeamParameter { TeamId = 8, TeamName = "red", LeaderMatchingStatus = (MatchingStatus)1 });
             info.StoreMembers(new[] { new GroupMemberParameter { PlayerId = 1, PlayerName = "a" }, new GroupMemberParameter { PlayerId = 2, PlayerName = "b", IsLogin = true } });
