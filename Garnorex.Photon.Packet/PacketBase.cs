@@ -13,9 +13,9 @@ namespace Garnorex.Photon.Packet
         /// IL once and every later instance reuses the delegate. The caches are shared by every
         /// thread, so they are concurrent dictionaries.
         /// </summary>
-        private static ConcurrentDictionary<Type, Action<PacketBase, Dictionary<byte, object>>> setValueMethodList =
+        private static ConcurrentDictionary<Type, Action<PacketBase, Dictionary<byte, object>>> setValueMethodCache =
             new ConcurrentDictionary<Type, Action<PacketBase, Dictionary<byte, object>>>();
-        private static ConcurrentDictionary<Type, Func<PacketBase, Dictionary<byte, object>>> getPacketMethodList =
+        private static ConcurrentDictionary<Type, Func<PacketBase, Dictionary<byte, object>>> getPacketMethodCache =
             new ConcurrentDictionary<Type, Func<PacketBase, Dictionary<byte, object>>>();
 
         public static string getCacheTypeName()
@@ -25,7 +25,7 @@ namespace Garnorex.Photon.Packet
 
         public static int getRefSize()
         {
-            return setValueMethodList.Count;
+            return setValueMethodCache.Count;
         }
 
         private string errorMessage = null;
@@ -73,10 +73,10 @@ namespace Garnorex.Photon.Packet
 
                 Action<PacketBase, Dictionary<byte, object>> method;
                 // Two threads seeing a new type may each build a delegate; the last store wins.
-                if (!setValueMethodList.TryGetValue(this.GetType(), out method))
+                if (!setValueMethodCache.TryGetValue(this.GetType(), out method))
                 {
-                    var methodProps = new DynamicMethod("IlSetValue", null, new Type[] { typeof(PacketBase), typeof(Dictionary<byte, object>) });
-                    var il = methodProps.GetILGenerator();
+                    var dynamicMethod = new DynamicMethod("IlSetValue", null, new Type[] { typeof(PacketBase), typeof(Dictionary<byte, object>) });
+                    var il = dynamicMethod.GetILGenerator();
 
                     MethodInfo paramGetter = typeof(Dictionary<byte, object>).GetProperty("Item").GetGetMethod();
                     MethodInfo paramContainsKeyCaller = typeof(Dictionary<byte, object>).GetMethod("ContainsKey");
@@ -128,19 +128,19 @@ namespace Garnorex.Photon.Packet
                                     propInfo.PropertyType.GetGenericArguments()[0].IsEnum)
                                 {
                                     //for enum
-                                    Label castNullableEnumLabelNotNull = il.DefineLabel();
+                                    Label castNullableEnumLabelNull = il.DefineLabel();
                                     Label castNullableEnumLabelFinish = il.DefineLabel();
                                     // The stored value is duplicated so the null test consumes one
                                     // copy and the unbox or conversion uses the other.
                                     il.Emit(OpCodes.Dup);
                                     il.Emit(OpCodes.Ldnull);
-                                    il.Emit(OpCodes.Beq_S, castNullableEnumLabelNotNull);
+                                    il.Emit(OpCodes.Beq_S, castNullableEnumLabelNull);
                                     il.Emit(OpCodes.Unbox_Any, propInfo.PropertyType.GetGenericArguments()[0]);
                                     // A boxed enum is unboxed to the enum and wrapped in a new
                                     // Nullable through its one-argument constructor.
                                     il.Emit(OpCodes.Newobj, propInfo.PropertyType.GetConstructor(propInfo.PropertyType.GetGenericArguments()));
                                     il.Emit(OpCodes.Br_S, castNullableEnumLabelFinish);
-                                    il.MarkLabel(castNullableEnumLabelNotNull);
+                                    il.MarkLabel(castNullableEnumLabelNull);
                                     il.Emit(OpCodes.Unbox_Any, propInfo.PropertyType);
                                     il.MarkLabel(castNullableEnumLabelFinish);
                                 }
@@ -176,10 +176,10 @@ namespace Garnorex.Photon.Packet
                     }
                     il.Emit(OpCodes.Ret);
 
-                    method = (Action<PacketBase, Dictionary<byte, object>>)methodProps.CreateDelegate(typeof(Action<PacketBase, Dictionary<byte, object>>));
+                    method = (Action<PacketBase, Dictionary<byte, object>>)dynamicMethod.CreateDelegate(typeof(Action<PacketBase, Dictionary<byte, object>>));
 
                     // キャッシュに保存
-                    setValueMethodList[this.GetType()] = method;
+                    setValueMethodCache[this.GetType()] = method;
                 }
 
                 // A single failing field aborts the rest, so properties set before it keep their
@@ -204,11 +204,11 @@ namespace Garnorex.Photon.Packet
                 // キャッシュにデリゲートが無い場合、動的に生成
 
                 Func<PacketBase, Dictionary<byte, object>> method;
-                if (!getPacketMethodList.TryGetValue(this.GetType(), out method))
+                if (!getPacketMethodCache.TryGetValue(this.GetType(), out method))
                 {
-                    var methodProps =
+                    var dynamicMethod =
                         new DynamicMethod("IlGetPacket", typeof(Dictionary<byte, object>), new Type[] { typeof(PacketBase) });
-                    var il = methodProps.GetILGenerator();
+                    var il = dynamicMethod.GetILGenerator();
                     MethodInfo paramSetter = typeof(Dictionary<byte, object>).GetMethod("Add");
                     il.DeclareLocal(typeof(Dictionary<byte, object>));
                     // Local 0 holds the new dictionary that every Add call targets and that is
@@ -288,10 +288,10 @@ namespace Garnorex.Photon.Packet
                     }
                     il.Emit(OpCodes.Ldloc_0);
                     il.Emit(OpCodes.Ret);
-                    method = (Func<PacketBase, Dictionary<byte, object>>)methodProps.CreateDelegate(typeof(Func<PacketBase, Dictionary<byte, object>>));
+                    method = (Func<PacketBase, Dictionary<byte, object>>)dynamicMethod.CreateDelegate(typeof(Func<PacketBase, Dictionary<byte, object>>));
 
                     // キャッシュに保存
-                    getPacketMethodList[this.GetType()] = method;
+                    getPacketMethodCache[this.GetType()] = method;
                 }
 
                 return method(this);
