@@ -85,8 +85,7 @@ namespace Garnorex.Photon.Packet
                     // order.
                     foreach (PropertyInfo propInfo in this.GetType().GetProperties())
                     {
-                        Attribute attr = Attribute.GetCustomAttribute(propInfo, typeof(PacketParameterAttribute));
-                        var paramAttr = attr as PacketParameterAttribute;
+                        var paramAttr = Attribute.GetCustomAttribute(propInfo, typeof(PacketParameterAttribute)) as PacketParameterAttribute;
                         if (paramAttr != null)
                         {
                             byte paramCode = paramAttr.Code;
@@ -217,8 +216,7 @@ namespace Garnorex.Photon.Packet
                     il.Emit(OpCodes.Stloc_0);
                     foreach (PropertyInfo propInfo in this.GetType().GetProperties())
                     {
-                        Attribute attr = Attribute.GetCustomAttribute(propInfo, typeof(PacketParameterAttribute));
-                        var paramAttr = attr as PacketParameterAttribute;
+                        var paramAttr = Attribute.GetCustomAttribute(propInfo, typeof(PacketParameterAttribute)) as PacketParameterAttribute;
                         if (paramAttr != null)
                         {
                             byte paramCode = paramAttr.Code;
