@@ -25,7 +25,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Every AddPowerupSlotResult value must fit in a byte.
 		/// </summary>
-		[PacketParameter(Code = (byte)ParameterKey.AddPowerupSlotResult, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.AddPowerupSlotResult, IsOptional = false)]
 		public byte _addPowerupSlotResult
 		{
 			get ;
@@ -36,7 +36,7 @@ namespace Fenlaria.Common.Packet
 		#region パワーアップスロット追加成功時のパラメーター
 
 		/// <summary> パワーアップのスロット数 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.SlotNum, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.SlotNum, IsOptional = false)]
 		public int SlotNum
 		{
 			get ;

@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 開始位置 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Start, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Start, IsOptional = false)]
 		public int Start
 		{
 			get;
@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 要素数 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Count, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Count, IsOptional = false)]
 		public int Count
 		{
 			get;
@@ -30,7 +30,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> メール一覧 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameters, IsOptional = false)]
 		public Dictionary<byte, object>[] Parameters
 		{
 			get;

@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		#region キャラクターデッキ更新成功時のパラメーター
 
 		/// <summary> キャラクターデッキID </summary>
-		[PacketParameter(Code = (byte)ParameterKey.DeckId, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.DeckId, IsOptional = false)]
 		public int DeckId
 		{
 			get;
@@ -30,7 +30,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> デッキ名 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Name, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Name, IsOptional = false)]
 		public string Name
 		{
 			get;
@@ -38,7 +38,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> キャパ </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Capacity, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Capacity, IsOptional = false)]
 		public int Capacity
 		{
 			get;
@@ -46,7 +46,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 現在選択しているスロット番号 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.CurrentSlotIndex, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.CurrentSlotIndex, IsOptional = false)]
 		public int CurrentSlotIndex
 		{
 			get;
@@ -54,7 +54,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> キャラクターデータ </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameters, IsOptional = false)]
 		public Dictionary<byte, Object>[] Parameters
 		{
 			get;

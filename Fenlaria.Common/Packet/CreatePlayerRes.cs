@@ -29,7 +29,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Carried as a byte, so every CreatePlayerResult value must fit in 0 to 255.
 		/// </summary>
-		[PacketParameter(Code = (byte)ParameterKey.CreatePlayerResult, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.CreatePlayerResult, IsOptional = false)]
 		public byte _createPlayerResult
 		{
 			get ;
@@ -38,7 +38,7 @@ namespace Fenlaria.Common.Packet
 
 
 		/// <summary> プレイヤーID </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Id, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Id, IsOptional = false)]
 		public long Id
 		{
 			get ;

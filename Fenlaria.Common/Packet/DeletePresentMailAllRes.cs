@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 成功Or失敗 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Result, IsOptional = false)]
 		public bool Result
 		{
 			get ;
@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 削除件数 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.DeleteCount, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.DeleteCount, IsOptional = false)]
 		public int DeleteCount
 		{
 			get ;

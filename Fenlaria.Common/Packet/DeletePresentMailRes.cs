@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 添付したメールのインデックス（リスト内の位置） </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Index, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Index, IsOptional = false)]
 		public int Index
 		{
 			get ;
@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 成功Or失敗 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Result, IsOptional = false)]
 		public bool Result
 		{
 			get ;

@@ -25,7 +25,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Sent as a byte, so every EnterLobbyResult value must fit in 0 to 255.
 		/// </summary>
-		[PacketParameter(Code = (byte)ParameterKey.EnterLobbyResult, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.EnterLobbyResult, IsOptional = false)]
 		public byte _enterLobbyResult
 		{
 			get ;
@@ -44,7 +44,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> プレイヤーステータス情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameter_PlayerStatus, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameter_PlayerStatus, IsOptional = false)]
 		public Dictionary<byte, Object> Parameter_PlayerStatus
 		{
 			get ;
@@ -52,7 +52,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 達成した実績情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameter_CompleteAchievement, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameter_CompleteAchievement, IsOptional = false)]
 		public Dictionary<byte, object> Parameter_CompleteAchievement
 		{
 			get ;
@@ -60,7 +60,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> メールボックス情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameter_MailBox, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameter_MailBox, IsOptional = false)]
 		public Dictionary<byte, object> Parameter_MailBox
 		{
 			get ;
@@ -68,7 +68,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 所持キャラクター数のキャパシティ </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Capacity, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Capacity, IsOptional = false)]
 		public int Capacity
 		{
 			get ;
@@ -78,7 +78,7 @@ namespace Fenlaria.Common.Packet
 		#endregion
 
 		/// <summary> 認証コード </summary>
-		[PacketParameter(Code = (byte)ParameterKey.AccountCode, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.AccountCode, IsOptional = false)]
 		public string AccountCode
 		{
 			get ;

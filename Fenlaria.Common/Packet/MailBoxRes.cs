@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> プレゼント数や、プレゼントを持ったメールの数等 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameters, IsOptional = false)]
 		public Dictionary<byte, object>[] Parameters
 		{
 			get;

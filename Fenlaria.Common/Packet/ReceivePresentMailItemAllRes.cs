@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 受け取り成功した件数 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.ReceiveCount, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.ReceiveCount, IsOptional = false)]
 		public int ReceiveCount
 		{
 			get;
@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 受け取ったアイテム情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameters, IsOptional = false)]
 		public Dictionary<byte, object>[] Parameters
 		{
 			get;

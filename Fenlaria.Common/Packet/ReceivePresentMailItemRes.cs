@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 受け取ったアイテム情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameters, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameters, IsOptional = false)]
 		public Dictionary<byte, object> Parameter
 		{
 			get;

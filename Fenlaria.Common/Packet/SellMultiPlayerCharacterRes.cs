@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 成功Or失敗 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Result, IsOptional = false)]
 		public bool Result
 		{
 			get;
@@ -24,7 +24,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 指定したプレイヤーキャラクターのIDリスト </summary>
-		[PacketParameter(Code = (byte)ParameterKey.PlayerCharacterUuids, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.PlayerCharacterUuids, IsOptional = false)]
 		public long[] PlayerCharacterUuids
 		{
 			get;
@@ -32,7 +32,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 所持金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Money, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Money, IsOptional = false)]
 		public int Money
 		{
 			get;
@@ -40,7 +40,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 売却額 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.SoldPrice, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.SoldPrice, IsOptional = false)]
 		public int SoldPrice
 		{
 			get;
@@ -48,7 +48,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 追加料金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.AddOnCharge, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.AddOnCharge, IsOptional = false)]
 		public int AddOnCharge
 		{
 			get;

@@ -23,7 +23,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Sent as a byte, so MailLockResult values must stay within 0 to 255.
 		/// </summary>
-		[PacketParameter(Code = (byte)ParameterKey.MailLockResult, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.MailLockResult, IsOptional = false)]
 		public byte _mailLockResult
 		{
 			get ;
@@ -31,7 +31,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 添付したメールのインデックス（リスト内の位置） </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Index, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Index, IsOptional = false)]
 		public int Index
 		{
 			get ;
@@ -39,7 +39,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> ロック有無 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.LockFlag, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.LockFlag, IsOptional = false)]
 		public bool LockFlag
 		{
 			get ;

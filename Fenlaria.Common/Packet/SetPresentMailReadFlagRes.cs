@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 添付したメールのインデックス（リスト内の位置） </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Index, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Index, IsOptional = false)]
 		public int Index
 		{
 			get ;
@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> true:既読、false:未読 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.ReadFlag, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.ReadFlag, IsOptional = false)]
 		public bool ReadFlag
 		{
 			get ;

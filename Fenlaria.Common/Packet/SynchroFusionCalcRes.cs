@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 成功Or失敗 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Result, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Result, IsOptional = false)]
 		public bool Result
 		{
 			get;
@@ -23,7 +23,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 所持金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Money, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Money, IsOptional = false)]
 		public int Money
 		{
 			get;
@@ -31,7 +31,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 合体料金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Price, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Price, IsOptional = false)]
 		public int Price
 		{
 			get;
@@ -39,7 +39,7 @@ namespace Fenlaria.Common.Packet
 		}
 
 		/// <summary> 追加料金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.AddOnCharge, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.AddOnCharge, IsOptional = false)]
 		public int AddOnCharge
 		{
 			get;

@@ -23,7 +23,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Every PowerupResult value must fit in 0 to 255.
 		/// </summary>
-		[PacketParameter(Code = (byte)ParameterKey.PowerupResult, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.PowerupResult, IsOptional = false)]
 		public byte _powerupResult
 		{
 			get ;
@@ -33,15 +33,15 @@ namespace Fenlaria.Common.Packet
 		#region パワーアップ合体成功時のパラメーター
 
 		/// <summary> 	所持金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Money, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Money, IsOptional = false)]
 		public int Money {get;set;}
 
 		/// <summary> 合体料金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Price, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Price, IsOptional = false)]
 		public int Price {get;set;}
 
 		/// <summary> 追加料金 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.AddOnCharge, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.AddOnCharge, IsOptional = false)]
 		public int AddOnCharge {get;set;}
 
 		/// <summary> シンクロ合体で増加したHP量 </summary>
@@ -57,7 +57,7 @@ namespace Fenlaria.Common.Packet
 		[System.Obsolete] public int SynchroDefense{get;set;}
 
 		/// <summary> プレイヤーのキャラクター情報 </summary>
-		[PacketParameter(Code = (byte)ParameterKey.Parameter, IsOptional = false)]
+		[PacketParameter(Code = ParameterKey.Parameter, IsOptional = false)]
 		public Dictionary<byte, object> Parameter
 		{
 			get ;
