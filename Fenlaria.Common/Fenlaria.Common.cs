@@ -602,7 +602,7 @@ namespace Fenlaria.Common
         /// </summary>
         public static float ToDeployFloat(this short value)
         {
-            return ((float)value) / FLOAT_SHORT_CONVERT_RATE;
+            return value / FLOAT_SHORT_CONVERT_RATE;
         }
 
         /// <summary>

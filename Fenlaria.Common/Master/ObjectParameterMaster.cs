@@ -161,7 +161,7 @@ namespace Fenlaria.Common.Master
                 // Hit points divided evenly over the decrease points, rounded down. Example:
                 // HitPoint 1000 with DecreasePoint 3 gives 333. The check on DecreasePoint above 0
                 // avoids division by zero, and zero or negative points give 0.
-                this.damagePerDecreasePoint = (this.decreasePoint > 0) ? (int)System.Math.Floor((double)this.HitPoint / (double)this.DecreasePoint) : 0;
+                this.damagePerDecreasePoint = (this.decreasePoint > 0) ? (int)System.Math.Floor((double)this.HitPoint / this.DecreasePoint) : 0;
             }
             catch (IndexOutOfRangeException e)
             {

@@ -45,15 +45,15 @@ namespace Fenlaria.Common.XwMaster
         {
             try
             {
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
                 this.name = masterData[(byte)Column.Name];
                 // Only 1 enables a flag; any other value, including a bad cell parsed to 0,
                 // disables it.
-                this.completeWinFlag = Utility.TryParseInt(masterData[(byte)Column.CompleteWinFlag], (int)0) == 1;
-                this.winFlag = Utility.TryParseInt(masterData[(byte)Column.WinFlag], (int)0) == 1;
-                this.drawFlag = Utility.TryParseInt(masterData[(byte)Column.DrawFlag], (int)0) == 1;
-                this.loseFlag = Utility.TryParseInt(masterData[(byte)Column.LoseFlag], (int)0) == 1;
-                this.completeDefeatFlag = Utility.TryParseInt(masterData[(byte)Column.CompleteDefeatFlag], (int)0) == 1;
+                this.completeWinFlag = Utility.TryParseInt(masterData[(byte)Column.CompleteWinFlag], 0) == 1;
+                this.winFlag = Utility.TryParseInt(masterData[(byte)Column.WinFlag], 0) == 1;
+                this.drawFlag = Utility.TryParseInt(masterData[(byte)Column.DrawFlag], 0) == 1;
+                this.loseFlag = Utility.TryParseInt(masterData[(byte)Column.LoseFlag], 0) == 1;
+                this.completeDefeatFlag = Utility.TryParseInt(masterData[(byte)Column.CompleteDefeatFlag], 0) == 1;
 
                 if (completeWinFlag)
                 {

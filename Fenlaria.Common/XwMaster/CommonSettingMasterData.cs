@@ -34,7 +34,7 @@ namespace Fenlaria.Common.XwMaster
             try
             {
                 // A non-numeric id becomes 0; the id is not used as a key by the master.
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
                 this.name = masterData[(byte)Column.Name];
                 this.value = masterData[(byte)Column.Value];
             }

@@ -96,27 +96,27 @@ namespace Fenlaria.Common.XwMaster
             {
                 // Unparsable numeric cells fall back to 0 rather than throwing, so a malformed
                 // number silently becomes 0.
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
-                this.sortIndex = Utility.TryParseInt(masterData[(byte)Column.SortIndex], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+                this.sortIndex = Utility.TryParseInt(masterData[(byte)Column.SortIndex], 0);
                 this.name = masterData[(byte)Column.Name];
                 this.description = Utility.ReplaceFormat((masterData[(byte)Column.Description]));
                 this.script = masterData[(byte)Column.Script];
                 // Only the exact value 1 sets the flag; 2 or any other number reads as false.
-                this.storeFlag = (Utility.TryParseInt(masterData[(byte)Column.StoreFlag], (int)0) == 1);
-                this.maxStack = Utility.TryParseInt(masterData[(byte)Column.MaxStack], (int)0);
-                this.priceGameMoney = Utility.TryParseInt(masterData[(byte)Column.PriceGameMoney], (int)0);
-                this.priceRealMoney = Utility.TryParseInt(masterData[(byte)Column.PriceRealMoney], (int)0);
-                this.sellGameMoney = Utility.TryParseInt(masterData[(byte)Column.SaleGameMoney], (int)0);
+                this.storeFlag = (Utility.TryParseInt(masterData[(byte)Column.StoreFlag], 0) == 1);
+                this.maxStack = Utility.TryParseInt(masterData[(byte)Column.MaxStack], 0);
+                this.priceGameMoney = Utility.TryParseInt(masterData[(byte)Column.PriceGameMoney], 0);
+                this.priceRealMoney = Utility.TryParseInt(masterData[(byte)Column.PriceRealMoney], 0);
+                this.sellGameMoney = Utility.TryParseInt(masterData[(byte)Column.SaleGameMoney], 0);
                 // The parsed int is truncated to a byte before the cast, so 256 becomes category
                 // 0.
-                this.itemCategory = (ItemCategory)(byte)Utility.TryParseInt(masterData[(byte)Column.ItemCategoryId], (int)0);
-                this.iconId = Utility.TryParseInt(masterData[(byte)Column.IconId], (int)0);
-                this.argument1 = Utility.TryParseInt(masterData[(byte)Column.Argument1], (int)0);
-                this.characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], (int)0);
-                this.rank = Utility.TryParseInt(masterData[(byte)Column.Rank], (int)0);
-                this.synchroCount = Utility.TryParseInt(masterData[(byte)Column.SynchroCount], (int)0);
-                this.slotNum = Utility.TryParseInt(masterData[(byte)Column.SlotNum], (int)0);
-                this.powerupLevel = Utility.TryParseInt(masterData[(byte)Column.PowerupLevel], (int)0);
+                this.itemCategory = (ItemCategory)(byte)Utility.TryParseInt(masterData[(byte)Column.ItemCategoryId], 0);
+                this.iconId = Utility.TryParseInt(masterData[(byte)Column.IconId], 0);
+                this.argument1 = Utility.TryParseInt(masterData[(byte)Column.Argument1], 0);
+                this.characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], 0);
+                this.rank = Utility.TryParseInt(masterData[(byte)Column.Rank], 0);
+                this.synchroCount = Utility.TryParseInt(masterData[(byte)Column.SynchroCount], 0);
+                this.slotNum = Utility.TryParseInt(masterData[(byte)Column.SlotNum], 0);
+                this.powerupLevel = Utility.TryParseInt(masterData[(byte)Column.PowerupLevel], 0);
 
                 //参照設定
                 IconMaster.Instance.TryGetMasterData(iconId, out this.iconMaster);

@@ -32,9 +32,9 @@ namespace Fenlaria.Common.XwMaster
             {
                 // Non-numeric cells become 0, so a bad battle result id maps to id 0, the
                 // catch-all result.
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
-                this.rewardBattleResultId = Utility.TryParseInt(masterData[(byte)Column.RewardBattleResultId], (int)0);
-                this.rewardItemGroupId = Utility.TryParseInt(masterData[(byte)Column.RewardItemGroupId], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+                this.rewardBattleResultId = Utility.TryParseInt(masterData[(byte)Column.RewardBattleResultId], 0);
+                this.rewardItemGroupId = Utility.TryParseInt(masterData[(byte)Column.RewardItemGroupId], 0);
             }
             catch (IndexOutOfRangeException oe)
             {

@@ -40,12 +40,12 @@ namespace Fenlaria.Common.XwMaster
         {
             try
             {
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
                 this.name = masterData[(byte)Column.Name];
-                this.battleFieldId = Utility.TryParseInt(masterData[(byte)Column.BattleFieldId], (int)0);
-                this.battleResultId = Utility.TryParseInt(masterData[(byte)Column.BattleResultId], (int)0);
+                this.battleFieldId = Utility.TryParseInt(masterData[(byte)Column.BattleFieldId], 0);
+                this.battleResultId = Utility.TryParseInt(masterData[(byte)Column.BattleResultId], 0);
                 // The rank cell is truncated to a byte before the cast, so 256 becomes rank 0.
-                this.battleRank = (BattleRank)(byte)Utility.TryParseInt(masterData[(byte)Column.BattleRankId], (int)0);
+                this.battleRank = (BattleRank)(byte)Utility.TryParseInt(masterData[(byte)Column.BattleRankId], 0);
 
                 // 参照設定
                 BattleResultMaster.Instance.TryGetMasterData(battleResultId, out this.battleResultMasterData);

@@ -59,8 +59,8 @@ namespace Fenlaria.Common.XwMaster
         {
             try
             {
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
-                this.characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+                this.characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], 0);
                 // Indexer assignment overwrites the seed entry instead of throwing on a duplicate
                 // key.
                 multiLanguageDic[Language.Japanese]           = Utility.ReplaceFormat(masterData[(byte)Column.Description]);

@@ -31,8 +31,8 @@ namespace Fenlaria.Common.XwMaster
             try
             {
                 // Non-numeric cells become 0.
-                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], (int)0);
-                this.num = Utility.TryParseInt(masterData[(byte)Column.Num], (int)0);
+                this.id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+                this.num = Utility.TryParseInt(masterData[(byte)Column.Num], 0);
             }
             catch (IndexOutOfRangeException oe)
             {
