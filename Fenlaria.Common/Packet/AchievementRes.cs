@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -10,7 +11,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class AchievementRes : PacketBase
     {
-        public override byte Code { get { return 71; } }
+        public override byte Code { get { return (byte)ResponseCode.Achievement; } }
 
         /// <summary>
         /// 実績情報

@@ -1,6 +1,7 @@
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 認証要求オペコード
         /// </summary>
-        public override byte Code { get { return 7; } }
+        public override byte Code { get { return (byte)RequestCode.Auth; } }
 
         #region Params
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -13,7 +14,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// バフ情報応答オペコード
         /// </summary>
-        public override byte Code { get { return 135; } }
+        public override byte Code { get { return (byte)ResponseCode.Buff; } }
 
         #region Params
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -8,7 +9,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class CharacterDeckNumRes : PacketBase
     {
-        public override byte Code { get { return 166; } }
+        public override byte Code { get { return (byte)ResponseCode.CharacterDeckNum; } }
 
         /// <summary>
         /// Num is on key 12 and CurrentDeckId on key 11, matching the key the deck requests use for

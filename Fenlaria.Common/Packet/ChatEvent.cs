@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -17,7 +18,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code
         {
-            get { return 11; }
+            get { return (byte)EventCode.Chat; }
         }
 
         [PacketParameter(Code = 11, IsOptional = false)]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Message code 73.
         /// </summary>
-        public override byte Code { get { return (byte)73; } }
+        public override byte Code { get { return (byte)EventCode.CompleteAchievement; } }
 
         /// <summary>
         /// 獲得達成した実績IDリスト。

@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 155 must stay distinct from the other character request codes.
         /// </summary>
-        public override byte Code { get { return 155; } }
+        public override byte Code { get { return (byte)RequestCode.DeletePlayerCharacter; } }
 
         /// <summary>
         /// プレイヤーキャラクターUUID

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Message code 92.
         /// </summary>
-        public override byte Code { get { return (byte)92; } }
+        public override byte Code { get { return (byte)RequestCode.Entrant; } }
 
         /// <summary>
         /// フィールド内ID。

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code
         {
-            get { return 93; }
+            get { return (byte)EventCode.ExitField; }
         }
 
         [PacketParameter(Code = 80, IsOptional = false)]

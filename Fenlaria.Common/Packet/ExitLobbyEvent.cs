@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code
         {
-            get { return 96; }
+            get { return (byte)EventCode.ExitLobby; }
         }
 
         [PacketParameter(Code = 80, IsOptional = false)]

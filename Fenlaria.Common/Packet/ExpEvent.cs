@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -13,7 +14,7 @@ namespace Fenlaria.Common.Packet
 
         public override byte Code
         {
-            get { return 184; }
+            get { return (byte)EventCode.Exp; }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code
         {
-            get { return 126; }
+            get { return (byte)EventCode.ItemGet; }
         }
 
         /// <summary>

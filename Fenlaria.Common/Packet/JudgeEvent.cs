@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -16,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code
         {
-            get { return 118; }
+            get { return (byte)EventCode.Judge; }
         }
 
         /// <summary>

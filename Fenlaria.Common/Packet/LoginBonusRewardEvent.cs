@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Message code 70.
         /// </summary>
-        public override byte Code { get { return (byte)70; } }
+        public override byte Code { get { return (byte)EventCode.LoginBonusReward; } }
 
         /// <summary>
         /// ログインボーナスのパラメータ。

@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 148 sits next to the all-characters request at 149.
         /// </summary>
-        public override byte Code { get { return 148; } }
+        public override byte Code { get { return (byte)RequestCode.PlayerCharacter; } }
 
         /// <summary>
         /// プレイヤーキャラクターUUID

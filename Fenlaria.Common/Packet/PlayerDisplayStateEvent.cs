@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -15,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code
         {
-            get { return 157; }
+            get { return (byte)EventCode.PlayerDisplayState; }
         }
 
         [PacketParameter(Code = 80, IsOptional = false)]

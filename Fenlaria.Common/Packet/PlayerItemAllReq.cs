@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 150 alone identifies this request.
         /// </summary>
-        public override byte Code { get { return 150; } }
+        public override byte Code { get { return (byte)RequestCode.PlayerItemAll; } }
 
         public PlayerItemAllReq()
         {

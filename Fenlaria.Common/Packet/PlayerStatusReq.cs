@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 162 identifies this packet type on the wire and must stay unique.
         /// </summary>
-        public override byte Code { get { return 162; } }
+        public override byte Code { get { return (byte)RequestCode.PlayerStatus; } }
 
         [PacketParameter(Code = 80, IsOptional = false)]
         public short InFieldId { get; set; }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class RankingReq : PacketBase
     {
-        public override byte Code { get { return 136; } }
+        public override byte Code { get { return (byte)RequestCode.Ranking; } }
 
         /// <summary>
         /// ランキングID

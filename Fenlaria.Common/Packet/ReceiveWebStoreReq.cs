@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Message code 192; the response uses the same code to pair them.
         /// </summary>
-        public override byte Code { get { return (byte)192; } }
+        public override byte Code { get { return (byte)RequestCode.ReceiveWebStore; } }
 
         public ReceiveWebStoreReq() : base()
         {

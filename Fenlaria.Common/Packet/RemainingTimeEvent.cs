@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -14,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code
         {
-            get { return 119; }
+            get { return (byte)EventCode.RemainingTime; }
         }
 
         /// <summary>

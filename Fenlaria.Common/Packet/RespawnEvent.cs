@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -14,7 +15,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code
         {
-            get { return 116; }
+            get { return (byte)EventCode.Respawn; }
         }
 
         [PacketParameter(Code = 80, IsOptional = false)]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 146 alone identifies this request.
         /// </summary>
-        public override byte Code { get { return 146; } }
+        public override byte Code { get { return (byte)RequestCode.RetainPlayerAll; } }
 
         public RetainPlayerAllReq()
         {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 145 sits next to the all-players request at 146.
         /// </summary>
-        public override byte Code { get { return 145; } }
+        public override byte Code { get { return (byte)RequestCode.RetainPlayer; } }
 
         /// <summary>
         /// プレイヤーID

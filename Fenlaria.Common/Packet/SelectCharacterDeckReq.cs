@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 169 must stay distinct from the deck-setting request's code 168.
         /// </summary>
-        public override byte Code { get { return 169; } }
+        public override byte Code { get { return (byte)RequestCode.SelectCharacterDeck; } }
 
         /// <summary>
         /// デッキID

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SelectNextDeckCharacterReq : PacketBase
     {
-        public override byte Code { get { return 170; } }
+        public override byte Code { get { return (byte)RequestCode.SelectCharacter; } }
 
         /// <summary>
         /// Index and in-field ID use different wire keys, 12 and 80, so both can travel together.

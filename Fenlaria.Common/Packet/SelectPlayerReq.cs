@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 147 alone identifies this request.
         /// </summary>
-        public override byte Code { get { return 147; } }
+        public override byte Code { get { return (byte)RequestCode.SelectPlayer; } }
 
         /// <summary>
         /// プレイヤーID

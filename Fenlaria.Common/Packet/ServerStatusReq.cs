@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 141 alone identifies this request.
         /// </summary>
-        public override byte Code { get { return 141; } }
+        public override byte Code { get { return (byte)RequestCode.ServerStatus; } }
 
         public ServerStatusReq()
         {

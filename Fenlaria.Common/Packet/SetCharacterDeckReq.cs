@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 168; selecting a deck uses 169.
         /// </summary>
-        public override byte Code { get { return 168; } }
+        public override byte Code { get { return (byte)RequestCode.SetCharacterDeck; } }
         #region RequestParam
 
         /// <summary>

@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 158; key 11 carries the UUID as a long.
         /// </summary>
-        public override byte Code { get { return 158; } }
+        public override byte Code { get { return (byte)RequestCode.SetSymbolPlayerCharacter; } }
 
         /// <summary>
         /// プレイヤーキャラクターUUID

@@ -1,5 +1,6 @@
 using Garnorex.Photon.Packet;
 using System.Collections.Generic;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -11,7 +12,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// サイドゲージ要求オペコード
         /// </summary>
-        public override byte Code { get { return 183; } }
+        public override byte Code { get { return (byte)RequestCode.SideGauge; } }
 
         /// <summary>
         /// コンストラクタ

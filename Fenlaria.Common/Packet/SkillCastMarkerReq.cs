@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -8,7 +9,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class SkillCastMarkerReq : PacketBase
     {
-        public override byte Code { get { return 143; } }
+        public override byte Code { get { return (byte)RequestCode.SkillCastMarker; } }
 
         /// <summary>
         /// スキルキャストマーカーID

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Garnorex;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -15,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code
         {
-            get { return 117; }
+            get { return (byte)EventCode.SkillMotion; }
         }
 
         [PacketParameter(Code = 80, IsOptional = false)]

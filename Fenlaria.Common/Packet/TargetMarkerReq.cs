@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
 using Fenlaria.Common.GameParameter;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -9,7 +10,7 @@ namespace Fenlaria.Common.Packet
     /// </summary>
     public class TargetMarkerReq : PacketBase
     {
-        public override byte Code { get { return 164; } }
+        public override byte Code { get { return (byte)RequestCode.TargetMarker; } }
 
         [PacketParameter(Code = 80, IsOptional = false)]
         public short InFieldId { get; set; }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garnorex.Photon.Packet;
+using Fenlaria.Common.PacketCode;
 
 namespace Fenlaria.Common.Packet
 {
@@ -12,7 +13,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Operation code 151; the index is an int, not an item UUID.
         /// </summary>
-        public override byte Code { get { return 151; } }
+        public override byte Code { get { return (byte)RequestCode.UsePlayerItem; } }
 
         [PacketParameter(Code = 11, IsOptional = false)]
         public int Index { get; set; }
