@@ -16,13 +16,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 実績情報
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         /// <summary>
         /// 未受け取り報酬数
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int UnreceivedRewardCount { get; set; }
 
         public AchievementRes()

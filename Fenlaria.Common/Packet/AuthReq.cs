@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// プラットフォーム
         /// </summary>
-        [PacketParameter(Code = 7, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Platform, IsOptional = false)]
         public byte _platformType { get; set; }
         /// <summary>
         /// Platform, market and language each travel as one byte, so their enum values must fit in
@@ -31,7 +31,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// マーケット
         /// </summary>
-        [PacketParameter(Code = 8, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Market, IsOptional = false)]
         public byte _marketType { get; set; }
         /// <summary>
         /// Each enum uses its own key here, 7, 8 and 6, so the keys must not collide.
@@ -41,20 +41,20 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 言語設定
         /// </summary>
-        [PacketParameter(Code = 6, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Language, IsOptional = false)]
         public byte _language { get; set; }
         public Language Language { get { return (Language)_language; } set { _language = (byte)value; } }
 
         /// <summary>
         /// 認証種別
         /// </summary>
-        [PacketParameter(Code = 9, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Auth, IsOptional = false)]
         public byte AuthType { get; set; }
 
         /// <summary>
         /// 認証トークン
         /// </summary>
-        [PacketParameter(Code = 14, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Token, IsOptional = false)]
         public string Token { get; set; }
 
         #endregion

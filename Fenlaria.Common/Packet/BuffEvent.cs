@@ -16,19 +16,19 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.Buff; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>配列内容はBuffPacketParameter</summary>
-        [PacketParameter(Code = 164, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BuffParameterType, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_Buff { get; set; }
 
         /// <summary>配列内容はBuffPacketParameter</summary>
-        [PacketParameter(Code = 177, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.SpecialBuffParameterType, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_SpBuff { get; set; }
 
         /// <summary>新たに掛けるBuff</summary>
-        [PacketParameter(Code = 165, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.DebuffParameterType, IsOptional = false)]
         public byte[] byteBuffTypes { get; set; }
 
         /// <summary>
@@ -71,10 +71,10 @@ namespace Fenlaria.Common.Packet
             }
         }
 
-        [PacketParameter(Code = 171, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Speed, IsOptional = false)]
         public float Speed { get; set; }
 
-        [PacketParameter(Code = 172, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.CoolTime, IsOptional = false)]
         public float CoolTime { get; set; }
 
         /// <summary>

@@ -21,32 +21,32 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 所属フィールドID
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// バフ情報（有効なバフのみ配列に格納される）
         /// </summary>
-        [PacketParameter(Code = 164, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BuffParameterType, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_Buff { get; set; }
 
         /// <summary>
         /// 特殊バフ情報（有効な特殊バフのみ配列に格納される）
         /// </summary>
-        [PacketParameter(Code = 177, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.SpecialBuffParameterType, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_SpBuff { get; set; }
 
         /// <summary>
         /// 移動速度
         /// </summary>
-        [PacketParameter(Code = 171, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Speed, IsOptional = false)]
         public float Speed { get; set; }
 
 
         /// <summary>
         /// クールタイム速度
         /// </summary>
-        [PacketParameter(Code = 172, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.CoolTime, IsOptional = false)]
         public float CoolTime { get; set; }
 
         #endregion

@@ -14,13 +14,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// デッキ一覧数
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Count { get; set; }
 
         /// <summary>
         /// デッキ一覧
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public CharacterDeckListRes()

@@ -15,9 +15,9 @@ namespace Fenlaria.Common.Packet
         /// Num is on key 12 and CurrentDeckId on key 11, matching the key the deck requests use for
         /// the deck ID.
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Num { get; set; }
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int CurrentDeckId { get; set; }
 
         public CharacterDeckNumRes()

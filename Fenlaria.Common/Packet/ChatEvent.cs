@@ -21,13 +21,13 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.Chat; }
         }
 
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public long PlayerId { get; set; }
 
         /// <summary>
         /// The raw byte sent on the wire. ChatType converts it to and from the enum.
         /// </summary>
-        [PacketParameter(Code = 16, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Type, IsOptional = false)]
         public byte _chatType { get; set; }
         public ChatType ChatType
         {
@@ -35,10 +35,10 @@ namespace Fenlaria.Common.Packet
             set { this._chatType = (byte)value; }
         }
 
-        [PacketParameter(Code = 91, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Name, IsOptional = false)]
         public string Name { get; set; }
 
-        [PacketParameter(Code = 10, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public string Text { get; set; }
 
         public ChatEvent()

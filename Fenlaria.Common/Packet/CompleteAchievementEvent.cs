@@ -17,13 +17,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 獲得達成した実績IDリスト。
         /// </summary>
-        [PacketParameter(Code = (byte)20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public int[] AchievementMasterIds { get; set; }
 
         /// <summary>
         /// 未受し報酬の実積数。
         /// </summary>
-        [PacketParameter(Code = (byte)12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int UnreceivedRewardCount { get; set; }
 
         public CompleteAchievementEvent() : base()

@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code { get { return (byte)RequestCode.Echo; } }
 
-        [PacketParameter(Code = 10, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public String Text { get; set; }
 
         public EchoReq() { }

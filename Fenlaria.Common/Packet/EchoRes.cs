@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Literal key 10, matching EchoReq.
         /// </summary>
-        [PacketParameter(Code = 10, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public String Text { get; set; }
 
 

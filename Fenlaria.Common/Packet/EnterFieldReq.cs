@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Optional key 11; when absent, the value defaults to 0.
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = true)]
         public Int32 BattleFieldId { get; set; }
         
         /// <summary>

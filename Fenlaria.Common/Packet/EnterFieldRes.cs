@@ -17,14 +17,14 @@ namespace Fenlaria.Common.Packet
         public Boolean Result { get; set; }
 
 
-        [PacketParameter(Code = 70, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.FieldId, IsOptional = false)]
         public Int32 BattleFieldId { get; set; }
         
         
         /// <summary>
         /// Optional; holds at most one entrant map, which StoreEntrantRes writes.
         /// </summary>
-        [PacketParameter(Code = 145, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.NumOfEntrant, IsOptional = true)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         [PacketParameter(Code = ParameterKey.Continue, IsOptional = true)]

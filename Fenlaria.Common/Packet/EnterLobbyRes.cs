@@ -36,7 +36,7 @@ namespace Fenlaria.Common.Packet
 
 		/// <summary> ロビー内の他のプレイヤー情報 </summary>
 		//自分の情報は他プレイヤーの情報に自信を投入する
-		[PacketParameter(Code = 145, IsOptional = false)]
+		[PacketParameter(Code = (byte)ParameterCode.NumOfEntrant, IsOptional = false)]
 		public Dictionary<byte, Object>[] Parameters 
 		{ 
 			get;

@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         /// <remarks>
         /// M_ENTRANTスキーマの値を参照。
         /// </remarks>
-        [PacketParameter(Code = (byte)93, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.EntrantType, IsOptional = true)]
         public byte? EntrantType { get; set; }
 
         public EntrantAllReq() : base()

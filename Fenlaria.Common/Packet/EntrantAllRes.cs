@@ -18,7 +18,7 @@ namespace Fenlaria.Common.Packet
 
 		/// <summary> ロビー内の他のプレイヤー情報 </summary>
 		//入室するプレイヤーの情報を投入する
-		[PacketParameter(Code = 145, IsOptional = false)]
+		[PacketParameter(Code = (byte)ParameterCode.NumOfEntrant, IsOptional = false)]
 		public Dictionary<byte, Object>[] Parameters
 		{
 			get;

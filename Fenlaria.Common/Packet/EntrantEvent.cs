@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Literal key 93 holds a single packed EntrantRes.
         /// </summary>
-        [PacketParameter(Code = 93, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.EntrantType, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }
 
 

@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         /// <remarks>
         /// M_IN_FIELDスキーマの値を参照。
         /// </remarks>
-        [PacketParameter(Code = (byte)80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         public EntrantReq() : base()

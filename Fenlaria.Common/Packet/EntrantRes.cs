@@ -31,14 +31,14 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Area ID
         /// </summary>
-        [PacketParameter(Code = 70, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.FieldId, IsOptional = false)]
         public Int32 AreaId { get; set; }
 
 
         /// <summary>
         /// フィールドID
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public Int16 InFieldId { get; set; }
 
 
@@ -59,7 +59,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Uses key 113, while the sync requests use 111 for position.
         /// </summary>
-        [PacketParameter(Code = 113, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.DestPos, IsOptional = false)]
         public Int16[] _position { get; set; }
         /// <summary>
         /// One cached float array is returned by every get.
@@ -120,7 +120,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 生存HP
         /// </summary>
-        [PacketParameter(Code = 120, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.HitPoint, IsOptional = false)]
         public Int32 HitPoint { get; set; }
 
 
@@ -194,14 +194,14 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 親ID
         /// </summary>
-        [PacketParameter(Code = 81, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldTargetId, IsOptional = true)]
         public Int16? InFieldParentId { get; set; }
 
 
 		/// <summary>
 		/// 絆レベル
 		/// </summary>
-        [PacketParameter(Code = 12, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = true)]
         public Int32 Rank { get; set; }
 
 

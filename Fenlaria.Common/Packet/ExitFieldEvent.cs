@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.ExitField; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         public ExitFieldEvent()

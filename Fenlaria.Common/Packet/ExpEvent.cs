@@ -21,13 +21,13 @@ namespace Fenlaria.Common.Packet
         /// Parameter code 80 is the one other events use for InFieldId; here it names the object
         /// the experience came from.
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldSourceId { get; set; }
 
         /// <summary>
         /// 経験値
         /// </summary>
-        [PacketParameter(Code = 130, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Exp, IsOptional = false)]
         public int Exp { get; set; }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace Fenlaria.Common.Packet
     public class FieldListRes : Garnorex.Photon.Packet.PacketBase
     {
         public override byte Code{ get{ return (byte)ResponseCode.FieldList; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 12, IsOptional = false )]public Dictionary< byte, object >[] FieldListPackets { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Number, IsOptional = false )]public Dictionary< byte, object >[] FieldListPackets { get; set; }
 
         public FieldListRes() : base()
         {

@@ -29,7 +29,7 @@ namespace Fenlaria.Common.Packet
         /// Literal key 126. Both arrays are required, so set them, if need be to empty arrays,
         /// before sending.
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_GameResult { get; set; }
 
 

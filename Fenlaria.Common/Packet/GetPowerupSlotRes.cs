@@ -34,7 +34,7 @@ namespace Fenlaria.Common.Packet
         /// Key 20 is a literal number, not a ParameterKey constant, so check it against the other
         /// keys before adding fields.
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
 

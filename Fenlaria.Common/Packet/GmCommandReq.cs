@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// コマンド
         /// </summary>
-        [PacketParameter(Code = 10, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public string Command { get; set; }
 
 

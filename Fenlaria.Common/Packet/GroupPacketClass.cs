@@ -13,11 +13,11 @@ namespace Fenlaria.Common.Packet
 	public class GroupMemberParameter:PacketBase
 	{
 		override public byte Code { get { return 0; } }
-		[PacketParameter(Code = 11)]					//!< プレイヤーID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< プレイヤーID
 		public long PlayerId { get; set; }
-		[PacketParameter(Code = 91)]					//!< Avatar名
+		[PacketParameter(Code = (byte)ParameterCode.Name)]					//!< Avatar名
 		public string PlayerName { get; set; }
-		[PacketParameter(Code = 13)]					//!< ログインフラグ
+		[PacketParameter(Code = (byte)ParameterCode.Boolean)]					//!< ログインフラグ
 		public bool IsLogin { get; set; }
 
 		public GroupMemberParameter()
@@ -37,9 +37,9 @@ namespace Fenlaria.Common.Packet
 		/// Nested team dictionary under key 20, filled by StoreTeamParameter and read by
 		/// GetTeamParameter.
 		/// </summary>
-		[PacketParameter(Code = 20)]                    //!< チーム情報
+		[PacketParameter(Code = (byte)ParameterCode.Collection)]                    //!< チーム情報
 		public Dictionary<byte, object> Parameter_TeamInfo { get; set; }      
-		[PacketParameter(Code = 179)]                    //!< メンバー情報
+		[PacketParameter(Code = (byte)ParameterCode.PlayerParameter)]                    //!< メンバー情報
 		public Dictionary<byte, object>[] Parameters_MemberInfo { get; set; }      
 
 
@@ -119,7 +119,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamMemberReq : PacketBase
 	{
 		override public byte Code { get { return (byte)RequestCode.TeamMember; } }
-		[PacketParameter(Code = 11)]					//!< チームID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< チームID
 		public long TeamId { get; set; }      			
 
 		public TeamMemberReq()
@@ -138,9 +138,9 @@ namespace Fenlaria.Common.Packet
 	public class TeamMemberRes : PacketBase
 	{
 		override public byte Code { get { return (byte)ResponseCode.TeamMember; } }
-		[PacketParameter(Code = 11)]					//!< チームID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< チームID
 		public long TeamId { get; set; }      			
-		[PacketParameter(Code = 179)]                    //!< メンバー情報
+		[PacketParameter(Code = (byte)ParameterCode.PlayerParameter)]                    //!< メンバー情報
 		public Dictionary<byte, object>[] Parameters_MemberInfo { get; set; }      
 
 		public TeamMemberRes()
@@ -190,14 +190,14 @@ namespace Fenlaria.Common.Packet
 	public class TeamCreateReq : PacketBase
 	{
 		override public byte Code { get { return (byte)RequestCode.TeamCreate; } }
-		[PacketParameter(Code = 91)]					//!< チーム名
+		[PacketParameter(Code = (byte)ParameterCode.Name)]					//!< チーム名
 		public string TeamName { get; set; }      			
-		[PacketParameter(Code = 10)]					//!< パスワード
+		[PacketParameter(Code = (byte)ParameterCode.Text)]					//!< パスワード
 		public string Password { get; set; }      			
 		/// <summary>
 		/// The key is named CommentId, but the code sends a byte rather than free text.
 		/// </summary>
-		[PacketParameter(Code = 16)]					//!< コメント
+		[PacketParameter(Code = (byte)ParameterCode.Type)]					//!< コメント
 		public byte CommentId { get; set; }      			
 
 		public TeamCreateReq()
@@ -219,7 +219,7 @@ namespace Fenlaria.Common.Packet
 		/// <summary>
 		/// Result is a byte status; the values that count as success are not set in this file.
 		/// </summary>
-		[PacketParameter(Code = 16)]					//!< 成否
+		[PacketParameter(Code = (byte)ParameterCode.Type)]					//!< 成否
 		public byte Result { get; set; }      			
 
 		public TeamCreateRes()
@@ -255,7 +255,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamSearchRes : PacketBase
 	{
 		override public byte Code { get { return (byte)ResponseCode.TeamSearch; } }
-		[PacketParameter(Code = 20)]                    //!< チーム情報
+		[PacketParameter(Code = (byte)ParameterCode.Collection)]                    //!< チーム情報
 		public Dictionary<byte, object>[] Parameters_TeamInfo { get; set; }      
 
 		public TeamSearchRes()
@@ -312,9 +312,9 @@ namespace Fenlaria.Common.Packet
 	public class TeamJoinReq : PacketBase
 	{
 		override public byte Code { get { return (byte)RequestCode.TeamJoin; } }
-		[PacketParameter(Code = 11)]					//!< チームID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< チームID
 		public long TeamId { get; set; }      			
-		[PacketParameter(Code = 10)]					//!< パスワード
+		[PacketParameter(Code = (byte)ParameterCode.Text)]					//!< パスワード
 		public string Password { get; set; }
 
 		public TeamJoinReq()
@@ -333,7 +333,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamJoinRes : PacketBase
 	{
 		override public byte Code { get { return (byte)ResponseCode.TeamJoin; } }
-		[PacketParameter(Code = 16)]					//!< 成否
+		[PacketParameter(Code = (byte)ParameterCode.Type)]					//!< 成否
 		public byte Result { get; set; }
 
 		public TeamJoinRes()
@@ -370,7 +370,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamMemberSearchRes : PacketBase
 	{
 		override public byte Code { get { return (byte)ResponseCode.TeamMemberSearch; } }
-		[PacketParameter(Code = 179)]                    //!< メンバー情報
+		[PacketParameter(Code = (byte)ParameterCode.PlayerParameter)]                    //!< メンバー情報
 		public Dictionary<byte, object>[] Parameters_MemberInfo { get; set; }      
 
 		public TeamMemberSearchRes()
@@ -418,7 +418,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamInviteReq : PacketBase
 	{
 		override public byte Code { get { return (byte)RequestCode.TeamInvite; } }
-		[PacketParameter(Code = 11)]					//!< プレーヤーID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< プレーヤーID
 		public long PlayerId { get; set; }      			
 
 		public TeamInviteReq()
@@ -441,26 +441,26 @@ namespace Fenlaria.Common.Packet
 		/// Sent only nested inside other packets, so its own code is 0.
 		/// </summary>
 		override public byte Code { get { return 0; } }
-		[PacketParameter(Code = 11)]					//!< チームID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< チームID
 		public long TeamId { get; set; }      			
-		[PacketParameter(Code = 91)]                    //!< チーム名
+		[PacketParameter(Code = (byte)ParameterCode.Name)]                    //!< チーム名
 		public string TeamName { get; set; }                    
 		/// <summary>
 		/// A flag for whether a password is set; the password itself is not part of this packet.
 		/// </summary>
-		[PacketParameter(Code = 13)]                    //!< パスワードが存在するかどうか
+		[PacketParameter(Code = (byte)ParameterCode.Boolean)]                    //!< パスワードが存在するかどうか
 		public bool IsPassword { get; set; }                    
-		[PacketParameter(Code = 16)]                    //!< コメント
+		[PacketParameter(Code = (byte)ParameterCode.Type)]                    //!< コメント
 		public byte CommentId { get; set; }      			
-		[PacketParameter(Code = 12)]                    //!< メンバー数
+		[PacketParameter(Code = (byte)ParameterCode.Number)]                    //!< メンバー数
 		public byte NumOfMember { get; set; }      			
-		[PacketParameter(Code = 92)]                    //!< リーダーのアバター
+		[PacketParameter(Code = (byte)ParameterCode.AvatarType)]                    //!< リーダーのアバター
 		public int LeaderAvatar { get; set; }                    
 
 		/// <summary>
 		/// Sent as a raw byte; LeaderMatchingStatus casts to and from it.
 		/// </summary>
-		[PacketParameter(Code = 118)]					//!< Matching状態
+		[PacketParameter(Code = (byte)ParameterCode.Status)]					//!< Matching状態
 		public byte _leaderMatchingStatus { get; set; }
 		public MatchingStatus LeaderMatchingStatus
 		{
@@ -500,7 +500,7 @@ namespace Fenlaria.Common.Packet
 	public class TeamRemoveMemberReq : PacketBase
 	{
 		override public byte Code { get { return (byte)RequestCode.TeamRemoveMember; } }
-		[PacketParameter(Code = 11)]					//!< プレイヤーID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< プレイヤーID
 		public long PlayerId { get; set; }
 
 		public TeamRemoveMemberReq()
@@ -519,9 +519,9 @@ namespace Fenlaria.Common.Packet
 	public class TeamRemoveMemberRes : PacketBase
 	{
 		override public byte Code { get { return (byte)ResponseCode.TeamRemoveMember; } }
-		[PacketParameter(Code = 11)]					//!< プレイヤーID
+		[PacketParameter(Code = (byte)ParameterCode.Id)]					//!< プレイヤーID
 		public long PlayerId { get; set; }
-		[PacketParameter(Code = 16)]					//!< 成否
+		[PacketParameter(Code = (byte)ParameterCode.Type)]					//!< 成否
 		public byte Result { get; set; }
 
 		public TeamRemoveMemberRes()

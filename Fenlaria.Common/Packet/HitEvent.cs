@@ -20,22 +20,22 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// オブジェクトパラメータ
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_Damage { get; set; }
 
         /// <summary>
         /// Holds a nested ExpEvent; see StoreExpEvent and GetExpEvent.
         /// </summary>
-        [PacketParameter(Code = 130, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Exp, IsOptional = false)]
         public Dictionary<byte, object> Parameter_Exp { get; set; }
 
-        [PacketParameter(Code = 141, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BulletId, IsOptional = false)]
         public int BulletId { get; set; }
 
         /// <summary>
         /// The direction is sent as a short. BulletDirection converts it with the Utility helpers.
         /// </summary>
-        [PacketParameter(Code = 146, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.BulletDirection, IsOptional = true)]
         public short _bulletDirection { get; set; }
         public float BulletDirection
         {
@@ -43,7 +43,7 @@ namespace Fenlaria.Common.Packet
             set { this._bulletDirection = Utility.ToRoundShort(value); }
         }
 
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _position { get; set; }
         /// <summary>
         /// Position is sent as three shorts. The getter refills and returns the same float array on
@@ -65,7 +65,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 吹っ飛ばしパターンのID
         /// </summary>
-        [PacketParameter(Code = 147, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BlowPattern, IsOptional = false)]
         public int BlowPatternId { get; set; }
 
         private float[] floatPosition = new float[3];

@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 被ダメSTモード
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public Int16 InFieldId { get; set; }
 
 
@@ -77,7 +77,7 @@ namespace Fenlaria.Common.Packet
        /// Three shorts converted through Utility, using the same cached array pattern as the other
        /// sync packets.
        /// </summary>
-       [PacketParameter(Code = 111, IsOptional = false)]
+       [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public Int16[] _position { get; set; }
         private Single[] floatPosition = new Single[3];
         public Single[] Position

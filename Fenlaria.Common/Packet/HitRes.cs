@@ -18,26 +18,26 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ダメージイベント
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_Damage { get; set; }
 
         /// <summary>
         /// リスポーンタイム
         /// 0の場合はリスポーンしない
         /// </summary>
-        [PacketParameter(Code = 127, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Time, IsOptional = true)]
         public int RespawnTime { get; set; }
 
         /// <summary>
         /// フィールD内実行ID
         /// </summary>
-        [PacketParameter(Code = 141, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BulletId, IsOptional = false)]
         public int BulletId { get; set; }
 
         /// <summary>
         /// 弾方向
         /// </summary>
-        [PacketParameter(Code = 146, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BulletDirection, IsOptional = false)]
         public short _bulletDirection { get; set; }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 座標
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _position { get; set; }
 
         /// <summary>
@@ -86,13 +86,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ブロー攻撃パターンID
         /// </summary>
-        [PacketParameter(Code = 147, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.BlowPattern, IsOptional = false)]
         public int BlowPatternId { get; set; }
 
         /// <summary>
         /// ダウン時間
         /// </summary>
-        [PacketParameter(Code = 148, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.DizzyTime, IsOptional = false)]
         public short DizzyTime { get; set; }
 
         /// <summary>

@@ -16,10 +16,10 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Optional, so the item id may be absent while the user id is always required.
         /// </summary>
-        [PacketParameter(Code = 135, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldItemId, IsOptional = true)]
         public short InFieldItemId { get; set; }
 
-        [PacketParameter(Code = 137, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldUserId, IsOptional = false)]
         public short InFieldUserId { get; set; }
 
         public ItemGetEvent()

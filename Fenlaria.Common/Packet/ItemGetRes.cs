@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// フィールド上アイテムID
         /// </summary>
-        [PacketParameter(Code = 135, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldItemId, IsOptional = false)]
         public short InFieldItemId { get; set; }
 
         /// <summary>

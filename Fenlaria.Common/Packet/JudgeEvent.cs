@@ -23,7 +23,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// The raw byte for JudgeType.
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public byte _judgeType { get; set; }
         public JudgeType JudgeType
         {
@@ -32,7 +32,7 @@ namespace Fenlaria.Common.Packet
         }
 
         /// <summary>より詳細なゲーム進行状況</summary>
-        [PacketParameter(Code = 127, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Time, IsOptional = true)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public JudgeEvent()

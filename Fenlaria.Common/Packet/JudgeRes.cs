@@ -19,7 +19,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 判定結果種類
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public byte _judgeType { get; set; }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// イベント
         /// </summary>
-        [PacketParameter(Code = 127, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Time, IsOptional = true)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         /// <summary>

@@ -17,13 +17,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// リスポーンタイム
         /// </summary>
-        [PacketParameter(Code = 127, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Time, IsOptional = false)]
         public int RespawnTime { get; set; }
 
         /// <summary>
         /// 残り時間
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int RemainingTime { get; set; }
 
         /// <summary>

@@ -20,25 +20,25 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.LevelUp; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// 変更後のレベル
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public byte Level { get; set; }
 
         /// <summary>
         /// 変更後のヒットポイント
         /// </summary>
-        [PacketParameter(Code = 120, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.HitPoint, IsOptional = false)]
         public int HitPoint { get; set; }
 
         /// <summary>
         /// 変更後のヒットポイントの最大値
         /// </summary>
-        [PacketParameter(Code = 121, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.MaxHitPoint, IsOptional = false)]
         public int MaxHitPoint { get; set; }
 
         public LevelUpEvent()

@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Uses literal key 12, the same key LobbyNumRes uses for Num.
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
 

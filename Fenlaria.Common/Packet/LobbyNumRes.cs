@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Literal key 12, matching the list key in LobbyListRes.
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public Int32 Num { get; set; }
 
 

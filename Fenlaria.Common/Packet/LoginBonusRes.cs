@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ログインボーナス情報
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public LoginBonusRes()

@@ -18,7 +18,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ログインボーナスのパラメータ。
         /// </summary>
-        [PacketParameter(Code = (byte)20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public LoginBonusRewardEvent() : base()

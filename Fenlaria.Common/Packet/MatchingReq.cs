@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// マッチングリクエスト種別
         /// </summary>
-        [PacketParameter(Code = 16, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Type, IsOptional = false)]
         public byte _matchingRequestType { get; set; }
         /// <summary>
         /// Sent as a byte on key 16, so MatchingRequestType values must fit in 0 to 255.
@@ -25,7 +25,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 戦場ID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = true)]
         public int BattleFieldId { get; set; }
 
         public MatchingReq()

@@ -19,14 +19,14 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.Motion; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// The raw byte for MotionState, cast without range checks, so it must match the enum's
         /// numbering.
         /// </summary>
-        [PacketParameter(Code = 118, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Status, IsOptional = false)]
         public byte _motionState { get; set; }
         public MotionState MotionState
         {

@@ -19,13 +19,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// フィールド内ID
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// 移動開始地点
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _oldPosition { get; set; }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 移動終了地点
         /// </summary>
-        [PacketParameter(Code = 113, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.DestPos, IsOptional = false)]
         public short[] _position { get; set; }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 回転
         /// </summary>
-        [PacketParameter(Code = 115, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Direction, IsOptional = false)]
         public short _rotation { get; set; }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 移動開始地点
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _oldPosition { get; set; }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 座標
         /// </summary>
-        [PacketParameter(Code = 113, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.DestPos, IsOptional = false)]
         public short[] _position { get; set; }
 
         private float[] floatPosition = new float[3];
@@ -72,7 +72,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 回転
         /// </summary>
-        [PacketParameter(Code = 115, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Direction, IsOptional = false)]
         public short _rotation { get; set; }
 
         /// <summary>

@@ -17,13 +17,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 所持プレイヤーキャラクター全てのパラメーター
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         /// <summary>
         /// シンボルプレイヤーキャラクターUUID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public long SymbolPlayerCharacterUuid { get; set; }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code{ get{ return (byte)ResponseCode.PlayerCharacterStorage; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Capacity, IsOptional = false )]public Int32 Capacity { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 126, IsOptional = false )]public Int32 Count { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Int32 Count { get; set; }
 
         public PlayerCharacterBoxRes() : base()
         {

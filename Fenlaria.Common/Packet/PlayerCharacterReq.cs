@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// プレイヤーキャラクターUUID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public long PlayerCharacterUuid { get; set; }
 
         public PlayerCharacterReq()

@@ -17,37 +17,37 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// プレイヤーキャラクターパラメーター
         /// </summary>
-        [PacketParameter(Code = 181, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.PlayerCharacter, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }
 
         /// <summary>
         /// パワーアップスロット情報
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters_Slot { get; set; }
 
         /// <summary>
         /// スロットボーナス：体力
         /// </summary>
-        [PacketParameter(Code = 120, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.HitPoint, IsOptional = false)]
         public int SlotBonusHitPoint { get; set; }
 
         /// <summary>
         /// スロットボーナス：攻撃力
         /// </summary>
-        [PacketParameter(Code = 189, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Attack, IsOptional = false)]
         public int SlotBonusAttack { get; set; }
 
         /// <summary>
         /// スロットボーナス：防御力
         /// </summary>
-        [PacketParameter(Code = 190, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Defense, IsOptional = false)]
         public int SlotBonusDefense { get; set; }
 
         /// <summary>
         /// スロットボーナス：特殊能力
         /// </summary>
-        [PacketParameter(Code = 191, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Extra, IsOptional = false)]
         public int SlotBonusExtra { get; set; }
 
         /// <summary>

@@ -19,13 +19,13 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.PlayerDisplayState; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// マニュアル時の表示状態
         /// </summary>
-        [PacketParameter(Code = 187, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.ManualPlayerDisplayState, IsOptional = false)]
         public byte _manualState { get; set; }
         public PlayerDisplayState ManualState
         {
@@ -36,7 +36,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// オート時の表示状態
         /// </summary>
-        [PacketParameter(Code = 186, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.AutoPlayerDisplayState, IsOptional = false)]
         public byte _autoState { get; set; }
         public PlayerDisplayState AutoState
         {

@@ -17,13 +17,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 保持限界
         /// </summary>
-        [PacketParameter(Code = 17, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Capacity, IsOptional = false)]
         public int Capacity { get; set; }
 
         /// <summary>
         /// 現在個数
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public int Count { get; set; }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// プレイヤー所持アイテムパラメーター
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }
 
         /// <summary>

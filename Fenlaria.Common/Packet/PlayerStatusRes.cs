@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// プレイヤー情報(Photonゲーム)パラメーター
         /// </summary>
-        [PacketParameter(Code = 179, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.PlayerParameter, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }
 
         /// <summary>

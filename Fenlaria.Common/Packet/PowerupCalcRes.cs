@@ -17,25 +17,25 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 消費経験値数
         /// </summary>
-        [PacketParameter(Code = 130, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Exp, IsOptional = false)]
         public int Exp { get; set; }
 
         /// <summary>
         /// 消費金額
         /// </summary>
-        [PacketParameter(Code = 131, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Money, IsOptional = false)]
         public int Money { get; set; }
 
         /// <summary>
         /// アイテム売却額
         /// </summary>
-        [PacketParameter(Code = 188, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Price, IsOptional = false)]
         public int Price { get; set; }
 
         /// <summary>
         /// 超過分
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int AddOnCharge { get; set; }
 
         /// <summary>

@@ -11,14 +11,14 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code { get { return (byte)RequestCode.Powerup; } }
 
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public long BasePlayerCharacterUuid { get; set; }
 
         /// <summary>
         /// Material character UUIDs on wire key 18; the property name is spelled as it stands on
         /// purpose.
         /// </summary>
-        [PacketParameter(Code = 18, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Src, IsOptional = false)]
         public long[] BaitPlayerCahracterUuids { get; set; }
 
         public PowerupReq()

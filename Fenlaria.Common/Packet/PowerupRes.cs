@@ -18,7 +18,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パワーアップ結果
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public byte _powerupResult { get; set; }
 
         /// <summary>
@@ -34,25 +34,25 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 消費金額
         /// </summary>
-        [PacketParameter(Code = 131, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Money, IsOptional = false)]
         public int Money { get; set; }
 
         /// <summary>
         /// アイテム売却額
         /// </summary>
-        [PacketParameter(Code = 188, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Price, IsOptional = false)]
         public int Price { get; set; }
 
         /// <summary>
         /// 超過分
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int AddOnCharge { get; set; }
 
         /// <summary>
         /// プレイヤーキャラクターパラメーター
         /// </summary>
-        [PacketParameter(Code = 179, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.PlayerParameter, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }
 
         /// <summary>

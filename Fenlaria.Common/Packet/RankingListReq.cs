@@ -15,13 +15,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ランキングID
         /// </summary>
-        [PacketParameter(Code = 168, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingType, IsOptional = false)]
         public int RankingId { get; set; }
 
         /// <summary>
         /// 期間種別
         /// </summary>
-        [PacketParameter(Code = 183, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankPeriodType, IsOptional = false)]
         public byte _rankingPeriodType { get; set; }
         /// <summary>
         /// Sent as a byte on key 183, so RankingPeriodType values must fit in 0 to 255.
@@ -31,13 +31,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 取得開始位置
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int StartIndex { get; set; }
 
         /// <summary>
         /// 取得数
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Count { get; set; }
 
         public RankingListReq()

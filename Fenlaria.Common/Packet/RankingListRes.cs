@@ -23,13 +23,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ランキングID
         /// </summary>
-        [PacketParameter(Code = 168, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingType, IsOptional = false)]
         public int RankingId { get; set; }
 
         /// <summary>
         /// ランキング期間
         /// </summary>
-        [PacketParameter(Code = 183, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankPeriodType, IsOptional = false)]
         public byte _rankingPeriodType { get; set; }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ランキング集計結果
         /// </summary>
-        [PacketParameter(Code = 184, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingListParameter, IsOptional = false)]
         public Dictionary<int, object>[] Parameters { get; set; }
 
         /// <summary>

@@ -15,13 +15,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ランキングID
         /// </summary>
-        [PacketParameter(Code = 168, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingType, IsOptional = false)]
         public int RankingId { get; set; }
 
         /// <summary>
         /// 期間種別
         /// </summary>
-        [PacketParameter(Code = 183, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankPeriodType, IsOptional = false)]
         public byte _rankingPeriodType { get; set; }
         /// <summary>
         /// The enum is cast to a byte for key 183, so values above 255 would be cut off.

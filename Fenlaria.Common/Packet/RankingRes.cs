@@ -18,13 +18,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// ランキングID
         /// </summary>
-        [PacketParameter(Code = 168, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingType, IsOptional = false)]
         public int RankingId { get; set; }
 
         /// <summary>
         /// ランキング期間
         /// </summary>
-        [PacketParameter(Code = 183, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankPeriodType, IsOptional = false)]
         public byte _rankingPeriodType { get; set; }
 
         /// <summary>
@@ -41,31 +41,31 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 順位
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Num { get; set; }
 
         /// <summary>
         /// 当該期間におけるスコアの歴代最大値
         /// </summary>
-        [PacketParameter(Code = 142, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Score, IsOptional = false)]
         public int TopScore { get; set; }
 
         /// <summary>
         /// ランキング期間開始時間
         /// </summary>
-        [PacketParameter(Code = 18, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Src, IsOptional = false)]
         public long Start { get; set; }
 
         /// <summary>
         /// ランキング期間終了時間
         /// </summary>
-        [PacketParameter(Code = 19, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Dest, IsOptional = false)]
         public long End { get; set; }
 
         /// <summary>
         /// ランキングUser情報
         /// </summary>
-        [PacketParameter(Code = 184, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.RankingListParameter, IsOptional = false)]
         public Dictionary<int, object> Parameter { get; set; }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// リクエスト結果
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public byte _reEnterFieldResult { get; set; }
 
         /// <summary>
@@ -36,19 +36,19 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// フィールドID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int BattleFieldId { get; set; }
 
         /// <summary>
         /// 獲得経験値
         /// </summary>
-        [PacketParameter(Code = 130, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Exp, IsOptional = false)]
         public int Exp { get; set; }
 
         /// <summary>
         /// エントラントイベント
         /// </summary>
-        [PacketParameter(Code = 145, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.NumOfEntrant, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         /// <summary>

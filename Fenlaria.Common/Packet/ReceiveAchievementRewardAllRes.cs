@@ -16,13 +16,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 受け取り数
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int ReceiveCount { get; set; }
 
         /// <summary>
         /// 実績報酬情報
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public ReceiveAchievementRewardAllRes()

@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 結果。
         /// </summary>
-        [PacketParameter(Code = (byte)126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public bool Result { get; set; }
 
         public ReceiveWebStoreRes() : base()

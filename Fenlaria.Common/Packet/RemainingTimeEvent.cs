@@ -21,13 +21,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 残り秒数
         /// </summary>
-        [PacketParameter(Code = 127, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Time, IsOptional = false)]
         public short Second { get; set; }
 
         /// <summary>
         /// フェーズ状態
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = true)]
         public byte _fieldStateType { get; set; }
         public FieldStateType FieldStateType
         {

@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Literal key 70 is also used for BattleFieldId in EnterFieldRes and AreaId in EntrantRes.
         /// </summary>
-        [PacketParameter(Code = 70, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.FieldId, IsOptional = false)]
         public Int32 FieldId { get; set; }
 
         public RemainingTimeReq() { }

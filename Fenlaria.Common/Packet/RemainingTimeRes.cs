@@ -12,12 +12,12 @@ namespace Fenlaria.Common.Packet
     public class RemainingTimeRes : Garnorex.Photon.Packet.PacketBase
     {
         public override byte Code{ get{ return (byte)ResponseCode.RemainingTime; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 127, IsOptional = false )]public Int16 Second { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Time, IsOptional = false )]public Int16 Second { get; set; }
         /// <summary>
         /// Optional on the wire, so FieldStateType reads as the enum value for zero when the key
         /// was absent.
         /// </summary>
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = true )]public Byte _fieldStateType { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = true )]public Byte _fieldStateType { get; set; }
         public FieldStateType FieldStateType{ get{ return (FieldStateType)_fieldStateType; } set{ _fieldStateType = (Byte)value; } }
 
         public RemainingTimeRes() : base()

@@ -18,13 +18,13 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.Respawn; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short OldInFieldId { get; set; }
 
         /// <summary>
         /// The raw byte for RespawnFactorType.
         /// </summary>
-        [PacketParameter(Code = 16, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Type, IsOptional = false)]
         public byte _respawnFactorType { get; set; }
         public RespawnFactorType RespawnFactorType
         {
@@ -32,7 +32,7 @@ namespace Fenlaria.Common.Packet
             set { this._respawnFactorType = (byte)value; }
         }
 
-        [PacketParameter(Code = 145, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.NumOfEntrant, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public RespawnEvent()

@@ -17,7 +17,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 保持プレイヤー全てのパラメーター
         /// </summary>
-        [PacketParameter(Code = 179, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.PlayerParameter, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// パケットパラメータ(0はTeamA、1はTeamB)
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }
 
         public ScoreEvent()

@@ -11,7 +11,7 @@ namespace Fenlaria.Common.Packet
     public class SelectCharacterDeckRes : Garnorex.Photon.Packet.PacketBase
     {
         public override byte Code{ get{ return (byte)ResponseCode.SelectCharacterDeck; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 DeckId { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = false )]public Int32 DeckId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
 
         public SelectCharacterDeckRes() : base()

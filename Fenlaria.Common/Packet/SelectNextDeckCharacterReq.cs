@@ -15,10 +15,10 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Index and in-field ID use different wire keys, 12 and 80, so both can travel together.
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Index { get; set; }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         public SelectNextDeckCharacterReq()

@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
     public class SelectNextDeckCharacterRes : Garnorex.Photon.Packet.PacketBase
     {
         public override byte Code{ get{ return (byte)ResponseCode.SelectCharacter; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 12, IsOptional = false )]public Int32 Index { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Number, IsOptional = false )]public Int32 Index { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.InFieldId, IsOptional = false )]public Int16 InFieldId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
 

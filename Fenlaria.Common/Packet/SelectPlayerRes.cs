@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code{ get{ return (byte)ResponseCode.SelectPlayer; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Boolean Result { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int64 PlayerId { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = false )]public Int64 PlayerId { get; set; }
 
         public SelectPlayerRes() : base()
         {

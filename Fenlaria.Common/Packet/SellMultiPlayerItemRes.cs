@@ -18,25 +18,25 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 成否
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public bool Result { get; set; }
 
         /// <summary>
         /// インデックス
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public int[] Index { get; set; }
 
         /// <summary>
         /// お金枚数
         /// </summary>
-        [PacketParameter(Code = 131, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Money, IsOptional = false)]
         public int Money { get; set; }
 
         /// <summary>
         /// 売却額
         /// </summary>
-        [PacketParameter(Code = 188, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Price, IsOptional = false)]
         public int SoldPrice { get; set; }
 
         /// <summary>

@@ -17,31 +17,31 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 成否
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public bool Result { get; set; }
 
         /// <summary>
         /// アイテムマスタID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int ItemMasterId { get; set; }
 
         /// <summary>
         /// 個数
         /// </summary>
-        [PacketParameter(Code = 12, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public int Stack { get; set; }
 
         /// <summary>
         /// お金枚数
         /// </summary>
-        [PacketParameter(Code = 131, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Money, IsOptional = false)]
         public int Money { get; set; }
 
         /// <summary>
         /// 売却額
         /// </summary>
-        [PacketParameter(Code = 188, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Price, IsOptional = false)]
         public int SoldPrice { get; set; }
 
         /// <summary>

@@ -16,17 +16,17 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.ServerStatus; }
         }
 
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int Id { get; set; }
 
-        [PacketParameter(Code = 91, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Name, IsOptional = false)]
         public string Name { get; set; }
 
         /// <summary>
         /// Unlike the other enum fields, the enum is declared directly as the parameter type
         /// instead of going through a byte.
         /// </summary>
-        [PacketParameter(Code = 118, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Status, IsOptional = false)]
         public ServerStatus ServerStatus { get; set; }
 
         public ServerStatusEvent()

@@ -18,19 +18,19 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// デッキID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int DeckId { get; set; }
 
         /// <summary>
         /// デッキ名
         /// </summary>
-        [PacketParameter(Code = 91, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Name, IsOptional = false)]
         public string Name { get; set; }
 
         /// <summary>
         /// プレイヤーキャラクターUUIDリスト
         /// </summary>
-        [PacketParameter(Code = 20, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]
         public long[] PlayerCharacterUuids { get; set; }
 
         #endregion

@@ -11,7 +11,7 @@ namespace Fenlaria.Common.Packet
     public class SetCharacterDeckRes : Garnorex.Photon.Packet.PacketBase
     {
         public override byte Code{ get{ return (byte)ResponseCode.SetCharacterDeck; } }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 DeckId { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = false )]public Int32 DeckId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Byte _setCharacterDeckResult { get; set; }
         /// <summary>
         /// Enum values above 255 would be truncated by the byte cast.

@@ -17,19 +17,19 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 成否
         /// </summary>
-        [PacketParameter(Code = 126, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]
         public bool Result { get; set; }
 
         /// <summary>
         /// プレイヤーキャラクターUUID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public long PlayerCharacterUuid { get; set; }
 
         /// <summary>
         /// プレイヤーキャラクターロックフラグ
         /// </summary>
-        [PacketParameter(Code = 13, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Boolean, IsOptional = false)]
         public bool LockFlag { get; set; }
 
         /// <summary>

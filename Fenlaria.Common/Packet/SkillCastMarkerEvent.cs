@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code{ get{ return (byte)EventCode.SkillCastMarker; } }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.InFieldId, IsOptional = false )]public Int16 InFieldId { get; set; }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 SkillCastMarkerId { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = false )]public Int32 SkillCastMarkerId { get; set; }
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.StartPos, IsOptional = false )]public Int16[] _position { get; set; }
         private float[] floatPosition = new float[ 3 ];
         /// <summary>

@@ -14,13 +14,13 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// スキルキャストマーカーID
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int SkillCastMarkerId { get; set; }
 
         /// <summary>
         /// 座標
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _position { get; set; }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Ｙ軸回転角度
         /// </summary>
-        [PacketParameter(Code = 115, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Direction, IsOptional = false)]
         public short _rotation { get; set; }
         public float Rotation
         {

@@ -19,19 +19,19 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.SkillCharge; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
-        [PacketParameter(Code = 116, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.SkillId, IsOptional = false)]
         public int SkillId { get; set; }
 
-        [PacketParameter(Code = 13, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Boolean, IsOptional = false)]
         public bool Continue { get; set; }
 
         /// <summary>
         /// Optional, so a charge may be sent without a target.
         /// </summary>
-        [PacketParameter(Code = 81, IsOptional = true)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldTargetId, IsOptional = true)]
         public short InFieldTargetId { get; set; }
 
         public SkillChargeEvent()

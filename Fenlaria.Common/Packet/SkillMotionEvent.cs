@@ -19,19 +19,19 @@ namespace Fenlaria.Common.Packet
             get { return (byte)EventCode.SkillMotion; }
         }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// スキルId
         /// </summary>
-        [PacketParameter(Code = 116, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.SkillId, IsOptional = false)]
         public int SkillId { get; set; }
 
         /// <summary>
         /// 開始位置
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public short[] _startPos { get; set; }
         /// <summary>
         /// The getter refills and returns the same array, so a held reference changes with later
@@ -53,7 +53,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// The direction is sent as a short and converted with the Utility helpers.
         /// </summary>
-        [PacketParameter(Code = 115, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Direction, IsOptional = false)]
         public short _direction { get; set; }
         public float Direction
         {

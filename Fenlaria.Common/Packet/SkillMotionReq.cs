@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         /// The position is sent as three shorts; Position converts between these and floats through
         /// Utility.
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public Int16[] _position { get; set; }
         /// <summary>
         /// The same float array is returned by every get, so a caller holding it sees later reads

@@ -23,19 +23,19 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// 味方のID
         /// </summary>
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public int TacticalId { get; set; }
 
         /// <summary>
         /// ターゲットのFieldインスタンス内ID
         /// </summary>
-        [PacketParameter(Code = 81, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldTargetId, IsOptional = false)]
         public short InFieldTargetId { get; set; }
 
         /// <summary>
         /// アクションタイプ
         /// </summary>
-        [PacketParameter(Code = 16, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Type, IsOptional = false)]
         public byte _targetMarkerActionType { get; set; }
         public TargetMarkerActionType TargetMarkerActionType
         {

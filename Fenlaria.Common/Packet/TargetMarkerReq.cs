@@ -12,13 +12,13 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code { get { return (byte)RequestCode.TargetMarker; } }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         /// <summary>
         /// 行動変更種別
         /// </summary>
-        [PacketParameter(Code = 16, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Type, IsOptional = false)]
         public byte _targetMarkerActionType { get; set; }
         /// <summary>
         /// The action type is sent as a byte on key 16, so its enum values must fit in a byte.

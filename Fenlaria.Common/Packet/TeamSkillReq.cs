@@ -44,7 +44,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Three shorts converted to floats through Utility, as in the other sync packets.
         /// </summary>
-        [PacketParameter(Code = 111, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.StartPos, IsOptional = false)]
         public Int16[] _position { get; set; }
         private Single[] floatPosition = new Single[3];
         public Single[] Position

@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code { get { return (byte)RequestCode.Transport; } }
 
-        [PacketParameter(Code = 80, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.InFieldId, IsOptional = false)]
         public short InFieldId { get; set; }
 
         public TransportReq()

@@ -15,7 +15,7 @@ namespace Fenlaria.Common.Packet
         /// </summary>
         public override byte Code { get { return (byte)RequestCode.UsePlayerItem; } }
 
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public int Index { get; set; }
 
         public UsePlayerItemReq()

@@ -12,13 +12,13 @@ namespace Fenlaria.Common.Packet
     {
         public override byte Code{ get{ return (byte)ResponseCode.UsePlayerItem; } }
         ///<summary>アイテムスロット</summary>
-        [Garnorex.Photon.Packet.PacketParameter( Code = 11, IsOptional = false )]public Int32 Index { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Id, IsOptional = false )]public Int32 Index { get; set; }
         ///<summary>アイテムマスターID</summary>
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.ItemId, IsOptional = false )]public Int32 ItemMasterId { get; set; }
         /// <summary>
         /// StackRemain is the stack count left in the slot after use.
         /// </summary>
-        [Garnorex.Photon.Packet.PacketParameter( Code = 12, IsOptional = false )]public Int32 StackRemain { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Number, IsOptional = false )]public Int32 StackRemain { get; set; }
         ///<summary>使用アイテムが正常に使用できたか否か。</summary>
         [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Result, IsOptional = false )]public Byte _useItemResult { get; set; }
         /// <summary>

@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Packet
         /// <summary>
         /// Literal key 11 is also used for BattleFieldId in EnterFieldReq.
         /// </summary>
-        [PacketParameter(Code = 11, IsOptional = false)]
+        [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public Int16 InFieldId { get; set; }
 
         

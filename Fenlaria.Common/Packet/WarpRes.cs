@@ -25,7 +25,7 @@ namespace Fenlaria.Common.Packet
                 Utility.SetFloatToRoundShort(_position, value);
             }
         }
-        [Garnorex.Photon.Packet.PacketParameter( Code = 115, IsOptional = false )]public Int16 _rotation { get; set; }
+        [Garnorex.Photon.Packet.PacketParameter( Code = (byte)ParameterCode.Direction, IsOptional = false )]public Int16 _rotation { get; set; }
         public float Rotation{
             get {
                 return Utility.ToDeployFloat(_rotation);
