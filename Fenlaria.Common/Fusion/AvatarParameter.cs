@@ -63,11 +63,11 @@ namespace Fenlaria.Common.Fusion
 		/// </summary>
 		public int BaseHitPoint()
 		{
-			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupHitPoint( powerupLevel ), synchroHitPoint );
+			int synthesis = synchro.GetSynchroParameter( powerup.GetPowerupHitPoint( powerupLevel ), synchroHitPoint );
 			// ParameterOffset is a percent, divided out last so that a whole result stays whole:
 			// 120 on a base of 101 gives ceil(121.2) = 122, on 380 exactly 456.
-			double barance = battleLevelMaster.ParameterOffset;
-			return ( int )Math.Ceiling( syhntesis * barance / 100d );
+			double balance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( synthesis * balance / 100d );
 		}
 
 		public int HitPoint()
@@ -78,9 +78,9 @@ namespace Fenlaria.Common.Fusion
 
 		public int BaseAttack()
 		{
-			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupAttack( powerupLevel ), synchroAttack );
-			double barance = battleLevelMaster.ParameterOffset;
-			return ( int )Math.Ceiling( syhntesis * barance / 100d );
+			int synthesis = synchro.GetSynchroParameter( powerup.GetPowerupAttack( powerupLevel ), synchroAttack );
+			double balance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( synthesis * balance / 100d );
 		}
 
 		public int Attack()
@@ -90,9 +90,9 @@ namespace Fenlaria.Common.Fusion
 
 		public int BaseExtra()
 		{
-			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupExtra( powerupLevel ), synchroExtra );
-			double barance = battleLevelMaster.ParameterOffset;
-			return ( int )Math.Ceiling( syhntesis * barance / 100d );
+			int synthesis = synchro.GetSynchroParameter( powerup.GetPowerupExtra( powerupLevel ), synchroExtra );
+			double balance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( synthesis * balance / 100d );
 		}
 
 		public int Extra()
@@ -102,9 +102,9 @@ namespace Fenlaria.Common.Fusion
 
 		public int BaseDefense()
 		{
-			int syhntesis = synchro.GetSynchroParameter( powerup.GetPowerupDefense( powerupLevel ), synchroDefense );
-			double barance = battleLevelMaster.ParameterOffset;
-			return ( int )Math.Ceiling( syhntesis * barance / 100d );
+			int synthesis = synchro.GetSynchroParameter( powerup.GetPowerupDefense( powerupLevel ), synchroDefense );
+			double balance = battleLevelMaster.ParameterOffset;
+			return ( int )Math.Ceiling( synthesis * balance / 100d );
 		}
 
 		public int Defense()

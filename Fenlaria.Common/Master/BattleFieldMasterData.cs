@@ -110,7 +110,7 @@ namespace Fenlaria.Common.Master
         private readonly BattleType battleType; // バトルルールID
         private readonly int numOfTeamEntrant; // 参戦チーム人数
         private readonly int gameTime;    // ゲーム制限時間
-        private readonly int maxNumOfEntratnt; // 参戦プレイヤー最大人数
+        private readonly int maxNumOfEntrant; // 参戦プレイヤー最大人数
         private readonly bool isSingleTeam;     // 総数一チームかどうかのフラグ
         private readonly int reserve;    // 予約枠
         private readonly int sideGaugeOffset; // サイドゲージオフセット値
@@ -155,7 +155,7 @@ namespace Fenlaria.Common.Master
         /// <summary>
         /// 参戦プレイヤー最大人数
         /// </summary>
-        public int MaxNumOfEntrant { get { return maxNumOfEntratnt; } }
+        public int MaxNumOfEntrant { get { return maxNumOfEntrant; } }
         /// <summary>
         /// 総数1チームかどうか
         /// </summary>
@@ -214,7 +214,7 @@ namespace Fenlaria.Common.Master
                 reEnterableFlag = Utility.TryParseInt(masterData[(int)Column.ReEnterableFlag], 0) == 1;
                 // Two teams unless single-team: 10 per team gives 20 players, or 10 if
                 // single-team.
-                maxNumOfEntratnt = (isSingleTeam) ? numOfTeamEntrant : numOfTeamEntrant * 2;
+                maxNumOfEntrant = (isSingleTeam) ? numOfTeamEntrant : numOfTeamEntrant * 2;
 
                 // ロギング対象かどうか
                 loggingFlag = (gameTime == 0) ? false : true;
@@ -264,7 +264,7 @@ namespace Fenlaria.Common.Master
             battleType = BattleType.Tower;
             numOfTeamEntrant = 20;
             isSingleTeam = false;
-            maxNumOfEntratnt = numOfTeamEntrant * 2;
+            maxNumOfEntrant = numOfTeamEntrant * 2;
             gameTime = 0;
             // Non-zero reserve, so IsInstant is false for the debug field.
             reserve = 1;

@@ -142,7 +142,7 @@ namespace Fenlaria.Common.Master
         /// <summary>
         /// 着弾タイミング.
         /// </summary>
-        private readonly float targetPositionTming;
+        private readonly float targetPositionTiming;
 
         /// <summary>
         /// 攻撃判定の消失フラグ(true:攻撃判定が着弾時に消失、false:貫通して存在する).
@@ -204,7 +204,7 @@ namespace Fenlaria.Common.Master
         /// </summary>
         public float TargetPositionTming
         {
-            get { return this.targetPositionTming; }
+            get { return this.targetPositionTiming; }
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Fenlaria.Common.Master
                 this.bulletId = Utility.TryParseInt(masterData[(int)Column.SkillBulletId], 0);
                 this.bulletOffsetId = Utility.TryParseInt(masterData[(int)Column.SkillBulletOffsetId], 0);
                 this.shotTiming = Utility.TryParseFloat(masterData[(int)Column.ShotTiming], 0);
-                this.targetPositionTming = Utility.TryParseFloat(masterData[(int)Column.TargetPositionTming], 0);
+                this.targetPositionTiming = Utility.TryParseFloat(masterData[(int)Column.TargetPositionTming], 0);
                 // Only the exact value 1 sets the flag; 0, 2, blanks and anything unparsable all
                 // read as false.
                 this.abortFlag = Utility.TryParseInt(masterData[(int)Column.AbortFlag], 0) == 1;
