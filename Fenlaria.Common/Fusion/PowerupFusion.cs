@@ -62,10 +62,10 @@ namespace Fenlaria.Common.Fusion
 		{
 			// Level 1 gives no bonus; each extra level adds 1% of the base, e.g. level 11 on base
 			// 250 gives ceil(25) = 25.
-			int calc = powerupLevel - 1;
+			int bonusPercent = powerupLevel - 1;
 			// Rounds up, so base 101 at level 2 gives ceil(1.01) = 2; dividing by 100 last keeps a
 			// whole percent whole, so base 100 at level 8 gives 7.
-			return ( int )Math.Ceiling( baseParameter * calc / 100d );
+			return ( int )Math.Ceiling( baseParameter * bonusPercent / 100d );
 		}
 
 		

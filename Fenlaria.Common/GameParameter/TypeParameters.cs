@@ -7,14 +7,14 @@ namespace Fenlaria.Common.GameParameter
 		/// </summary>
 		public static TeamType Match(this TeamType teamType)
 		{
-			TeamType[] dictionary = new TeamType[] {
+			TeamType[] teamTypes = new TeamType[] {
 				TeamType.Unknown,					// 0 無し
 				TeamType.Red,
 				TeamType.Blue,
 			};
 			// Indexes by the enum value, so any TeamType outside 0 to 2 throws
 			// IndexOutOfRangeException.
-			return dictionary[(int)teamType];
+			return teamTypes[(int)teamType];
 		}
 	}
 }

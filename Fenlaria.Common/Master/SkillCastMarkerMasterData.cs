@@ -51,15 +51,15 @@ namespace Fenlaria.Common.Master
             this.masterData.Clear();
             this.bulletIdMasterData.Clear();
 
-            Dictionary<int, string[]> tmp;
+            Dictionary<int, string[]> csvData;
             // Rows are parsed directly here rather than through the base loader, so both the ID
             // table and the bullet-ID index are filled in one pass.
-            bool result = Utility.ConvertCSVToDictionary(filePath, out tmp);
+            bool result = Utility.ConvertCSVToDictionary(filePath, out csvData);
             if (result)
             {
-                foreach (var kvMasterData in tmp.Values)
+                foreach (var data in csvData.Values)
                 {
-                    SkillCastMarkerMasterData masterData = new SkillCastMarkerMasterData(kvMasterData);
+                    SkillCastMarkerMasterData masterData = new SkillCastMarkerMasterData(data);
                     try
                     {
                         // Each SkillBulletID may appear only once; a second row with the same

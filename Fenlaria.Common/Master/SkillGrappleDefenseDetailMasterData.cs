@@ -52,14 +52,14 @@ namespace Fenlaria.Common.Master
             this.subMasterData.Clear();
 
             //  マスターデータのCSVファイルを読み込み。
-            Dictionary<int, string[]> tmp;
-            bool result = Utility.ConvertCSVToDictionary(filePath, out tmp);
+            Dictionary<int, string[]> csvData;
+            bool result = Utility.ConvertCSVToDictionary(filePath, out csvData);
             if (result)
             {
                 //  行数分ループ。
-                foreach (var kvMasterData in tmp.Values)
+                foreach (var data in csvData.Values)
                 {
-                    SkillGrappleDefenseDetailMasterData masterData = new SkillGrappleDefenseDetailMasterData(kvMasterData);
+                    SkillGrappleDefenseDetailMasterData masterData = new SkillGrappleDefenseDetailMasterData(data);
                     try
                     {
                         Dictionary<int, SkillGrappleDefenseDetailMasterData> chara2masterdata;

@@ -53,14 +53,14 @@ namespace Fenlaria.Common.Master
             this.bulletIdMasterData.Clear();
 
             //  マスターデータのCSVファイルを読み込み。
-            Dictionary<int, string[]> tmp;
-            bool result = Utility.ConvertCSVToDictionary(filePath, out tmp);
+            Dictionary<int, string[]> csvData;
+            bool result = Utility.ConvertCSVToDictionary(filePath, out csvData);
             if (result)
             {
                 //  行数分ループ。
-                foreach (var kvMasterData in tmp.Values)
+                foreach (var data in csvData.Values)
                 {
-                    SkillGrappleMasterData masterData = new SkillGrappleMasterData(kvMasterData);
+                    SkillGrappleMasterData masterData = new SkillGrappleMasterData(data);
                     try
                     {
                         // Each bullet ID may map to only one grapple; a duplicate aborts the load.
