@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Master
         #endregion
 
 
-        #region Propertyer
+        #region Properties
 
         override public string Filename { get { return "battle_rules.csv"; } }
         public static BattleRuleMaster Instance { get { return BattleRuleMaster.instance; } }

@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Master
         #endregion
 
 
-        #region Propertyer
+        #region Properties
 
         override public string Filename { get { return "colors.csv"; } }
         public static ColorMaster Instance { get { return ColorMaster.instance; } }

@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Master
         #endregion
 
 
-        #region Propertyer
+        #region Properties
 
         override public string Filename { get { return "object_parameters.csv"; } }
         public static ObjectParameterMaster Instance { get { return ObjectParameterMaster.instance; } }

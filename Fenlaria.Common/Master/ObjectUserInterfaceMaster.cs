@@ -16,7 +16,7 @@ namespace Fenlaria.Common.Master
         #endregion
 
 
-        #region Propertyer
+        #region Properties
 
         override public string Filename { get { return "object_user_interfaces.csv"; } }
         public static ObjectUserInterfaceMaster Instance { get { return ObjectUserInterfaceMaster.instance; } }
