@@ -80,30 +80,29 @@ namespace Fenlaria.Common.Packet
 		/** パケット情報Hash変換 */
 		internal Dictionary<byte, object> GetPacket()
 		{
-			// Keys here are written as literals and must stay equal to the Code_ constants above;
-			// key 14 is never used, so 13 is followed by 15.
+			// Key 14 is never used, so 13 is followed by 15.
 			return new Dictionary<byte, object>(){
-				{21,InFieldId},
-				{0,Name},
-				{1,CharacterMasterId},
-				{2,GuildName},
-				{3,PlayerGradeId},
-				{4,GradePoint},
-				{5,BattleCount},
-				{6,WinCount},
-				{7,LoseCount},
-				{8,DrawCount},
-				{9,KillCount},
-				{10,TowerDefeatCount},
-				{11,Profile},
-				{12,AccountMoney},
-				{13,GameMoney},
-				{15,AliasWord1stId},
-				{16,AliasWord2ndId},
-				{17,AliasParticleId},
-				{18,AffiliationForceId},
-				{19,LobbyId},
-				{20,Online}
+				{Code_InFieldId,InFieldId},
+				{Code_Name,Name},
+				{Code_CharacterMasterId,CharacterMasterId},
+				{Code_GuildName,GuildName},
+				{Code_PlayerGradeId,PlayerGradeId},
+				{Code_GradePoint,GradePoint},
+				{Code_BattleCount,BattleCount},
+				{Code_WinCount,WinCount},
+				{Code_LoseCount,LoseCount},
+				{Code_DrawCount,DrawCount},
+				{Code_KillCount,KillCount},
+				{Code_TowerDefeatCount,TowerDefeatCount},
+				{Code_Profile,Profile},
+				{Code_AccountMoney,AccountMoney},
+				{Code_GameMoney,GameMoney},
+				{Code_AliasWord1stId,AliasWord1stId},
+				{Code_AliasWord2ndId,AliasWord2ndId},
+				{Code_AliasParticleId,AliasParticleId},
+				{Code_AffiliationForceId,AffiliationForceId},
+				{Code_LobbyId,LobbyId},
+				{Code_Online,Online}
 			};
 		}
 		/** Hash変換データ元パース */
@@ -114,27 +113,27 @@ namespace Fenlaria.Common.Packet
 			try {
 				// The value must be boxed as a short; a boxed int under key 21 makes this unboxing
 				// cast throw.
-				InFieldId = ( short )parameters[21];
-				Name = ( string )parameters[0];
-				CharacterMasterId = ( int )parameters[1];
-				GuildName = ( string )parameters[2];
-				PlayerGradeId = ( int )parameters[3];
-				GradePoint = ( int )parameters[4];
-				BattleCount = ( int )parameters[5];
-				WinCount = ( int )parameters[6];
-				LoseCount = ( int )parameters[7];
-				DrawCount = ( int )parameters[8];
-				KillCount = ( int )parameters[9];
-				TowerDefeatCount = ( int )parameters[10];
-				Profile = ( string )parameters[11];
-				AccountMoney = ( int )parameters[12];
-				GameMoney = ( int )parameters[13];
-				AliasWord1stId = ( int )parameters[15];
-				AliasWord2ndId = ( int )parameters[16];
-				AliasParticleId = ( int )parameters[17];
-				AffiliationForceId = ( int )parameters[18];
-				LobbyId = ( int )parameters[19];
-				Online = ( bool )parameters[20];
+				InFieldId = ( short )parameters[Code_InFieldId];
+				Name = ( string )parameters[Code_Name];
+				CharacterMasterId = ( int )parameters[Code_CharacterMasterId];
+				GuildName = ( string )parameters[Code_GuildName];
+				PlayerGradeId = ( int )parameters[Code_PlayerGradeId];
+				GradePoint = ( int )parameters[Code_GradePoint];
+				BattleCount = ( int )parameters[Code_BattleCount];
+				WinCount = ( int )parameters[Code_WinCount];
+				LoseCount = ( int )parameters[Code_LoseCount];
+				DrawCount = ( int )parameters[Code_DrawCount];
+				KillCount = ( int )parameters[Code_KillCount];
+				TowerDefeatCount = ( int )parameters[Code_TowerDefeatCount];
+				Profile = ( string )parameters[Code_Profile];
+				AccountMoney = ( int )parameters[Code_AccountMoney];
+				GameMoney = ( int )parameters[Code_GameMoney];
+				AliasWord1stId = ( int )parameters[Code_AliasWord1stId];
+				AliasWord2ndId = ( int )parameters[Code_AliasWord2ndId];
+				AliasParticleId = ( int )parameters[Code_AliasParticleId];
+				AffiliationForceId = ( int )parameters[Code_AffiliationForceId];
+				LobbyId = ( int )parameters[Code_LobbyId];
+				Online = ( bool )parameters[Code_Online];
 			} catch (Exception) {
 				// A failed parse leaves a partly filled object and does not report the error.
 				return;

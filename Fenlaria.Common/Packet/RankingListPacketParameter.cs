@@ -31,14 +31,13 @@ namespace Fenlaria.Common.Packet
 		/** パケット情報Hash変換 */
 		internal Dictionary<int, object> GetPacket()
 		{
-			// Keys must match the Code_ constants and the reads in the parsing constructor below.
 			return new Dictionary<int, object>
 				{
-					{0,Rank},
-					{1,Index},
-					{2,Name},
-					{3,Score},
-					{4,PrevRank}
+					{Code_Rank,Rank},
+					{Code_Index,Index},
+					{Code_Name,Name},
+					{Code_Score,Score},
+					{Code_PrevRank,PrevRank}
 				};
 		}
 		/** Hash変換データ元パース */
@@ -47,11 +46,11 @@ namespace Fenlaria.Common.Packet
 			// A missing key or a wrong boxed type stops the parse there; fields not yet read keep
 			// their defaults and no error is reported.
 			try {
-				Rank = ( int )parameters[0];
-				Index = ( int )parameters[1];
-				Name = ( string )parameters[2];
-				Score = ( int )parameters[3];
-				PrevRank = ( int )parameters[4];
+				Rank = ( int )parameters[Code_Rank];
+				Index = ( int )parameters[Code_Index];
+				Name = ( string )parameters[Code_Name];
+				Score = ( int )parameters[Code_Score];
+				PrevRank = ( int )parameters[Code_PrevRank];
 			} catch (Exception) {
 				return;
 			}

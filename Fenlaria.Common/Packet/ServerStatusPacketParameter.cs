@@ -41,9 +41,9 @@ namespace Fenlaria.Common.Packet
 			// Key 1 is not sent; only the id, the name and the raw status byte travel.
 			return new Dictionary<int, object>
 				{
-					{0,ID},
-					{2,Name},
-					{3,_status}
+					{Code_Id,ID},
+					{Code_Name,Name},
+					{Code_Status,_status}
 				};
 		}
 		/** Hash変換データ元パース */
@@ -51,11 +51,11 @@ namespace Fenlaria.Common.Packet
 		{
 			// A failed cast leaves the remaining fields at their defaults and is swallowed.
 			try {
-				ID = ( int )parameters[0];
-				Name = ( string )parameters[2];
+				ID = ( int )parameters[Code_Id];
+				Name = ( string )parameters[Code_Name];
 				// Status goes over the wire as a byte and must be boxed as a byte to unbox here;
 				// Status casts it back to ServerStatus.
-				_status = ( byte )parameters[3];
+				_status = ( byte )parameters[Code_Status];
 			} catch (Exception) {
 				return;
 			}
