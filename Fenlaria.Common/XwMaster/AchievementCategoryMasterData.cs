@@ -33,10 +33,10 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				name = masterData[1];
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				name = masterData[(byte)Column.Name];
 				// A blank or invalid cell becomes 0.
-				iconId = Utility.TryParseInt(masterData[2], 0);
+				iconId = Utility.TryParseInt(masterData[(byte)Column.IconId], 0);
 			}
 			catch (IndexOutOfRangeException e)
 			{

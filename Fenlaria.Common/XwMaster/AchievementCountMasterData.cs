@@ -61,15 +61,15 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				name = masterData[1];
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				name = masterData[(byte)Column.Name];
 				// A cell that does not parse becomes 0, which is then cast to the timing enum.
-				countTiming = (Fenlaria.Common.GameParameter.AchievementCountTiming)Utility.TryParseByte(masterData[2], 0);
-				resetTiming = (Fenlaria.Common.GameParameter.AchievementResetTiming)Utility.TryParseByte(masterData[3], 0);
+				countTiming = (Fenlaria.Common.GameParameter.AchievementCountTiming)Utility.TryParseByte(masterData[(byte)Column.CountTimingId], 0);
+				resetTiming = (Fenlaria.Common.GameParameter.AchievementResetTiming)Utility.TryParseByte(masterData[(byte)Column.ResetTimingId], 0);
 				// The flag is set only by exactly 1; any other value, blank included, reads as
 				// false.
-				resetAtBattleFlag = Utility.TryParseInt(masterData[4], 0) == 1;
-				script = masterData[5];
+				resetAtBattleFlag = Utility.TryParseInt(masterData[(byte)Column.ResetAtBattleFlag], 0) == 1;
+				script = masterData[(byte)Column.Script];
 			}
 			catch (IndexOutOfRangeException e)
 			{

@@ -55,11 +55,11 @@ namespace Fenlaria.Common.XwMaster
 			{
 				// Cells that do not parse become 0, so a bad AchievementId puts the row under
 				// achievement 0.
-				id = Utility.TryParseInt(masterData[0], 0);
-				name = masterData[1];
-				achievementId = Utility.TryParseInt(masterData[2], 0);
-				itemId = Utility.TryParseInt(masterData[3], 0);
-				stack = Utility.TryParseInt(masterData[4], 0);
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				name = masterData[(byte)Column.Name];
+				achievementId = Utility.TryParseInt(masterData[(byte)Column.AchievementId], 0);
+				itemId = Utility.TryParseInt(masterData[(byte)Column.ItemId], 0);
+				stack = Utility.TryParseInt(masterData[(byte)Column.Stack], 0);
 			}
 			catch (IndexOutOfRangeException e)
 			{

@@ -169,24 +169,24 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				title = masterData[1];
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				title = masterData[(byte)Column.Title];
 				// Parsed as int and then cast to byte, so values above 255 wrap; for example 257
 				// becomes category 1.
-				category = (Fenlaria.Common.GameParameter.AchievementCategory)(byte)Utility.TryParseInt(masterData[2], 0);
-				sortId = Utility.TryParseInt(masterData[3], 0);
-				prevAchievementId = Utility.TryParseInt(masterData[4], 0);
-				description = masterData[5];
-				achievementPeriodId = Utility.TryParseInt(masterData[6], 0);
-				lowerPlayerGradeTitleId = Utility.TryParseInt(masterData[7], 0);
-				upperPlayerGradeTitleId = Utility.TryParseInt(masterData[8], 0);
-				occurScript = masterData[9];
-				countId = Utility.TryParseInt(masterData[10], 0);
-				countThreshold = Utility.TryParseInt(masterData[11], 0);
+				category = (Fenlaria.Common.GameParameter.AchievementCategory)(byte)Utility.TryParseInt(masterData[(byte)Column.AchievementCategoryId], 0);
+				sortId = Utility.TryParseInt(masterData[(byte)Column.SortId], 0);
+				prevAchievementId = Utility.TryParseInt(masterData[(byte)Column.PrevAchievementId], 0);
+				description = masterData[(byte)Column.Description];
+				achievementPeriodId = Utility.TryParseInt(masterData[(byte)Column.AchievementPeriodId], 0);
+				lowerPlayerGradeTitleId = Utility.TryParseInt(masterData[(byte)Column.LowerPlayerGradeTitleId], 0);
+				upperPlayerGradeTitleId = Utility.TryParseInt(masterData[(byte)Column.UpperPlayerGradeTitleId], 0);
+				occurScript = masterData[(byte)Column.OccurScript];
+				countId = Utility.TryParseInt(masterData[(byte)Column.AchievementCountId], 0);
+				countThreshold = Utility.TryParseInt(masterData[(byte)Column.CountThreshold], 0);
 				// Only 1 counts as set, for this flag and the next.
-				secretFlag = Utility.TryParseInt(masterData[12], 0) == 1;
-				disableFlag = Utility.TryParseInt(masterData[13], 0) == 1;
-				tabId = Utility.TryParseInt(masterData[14], 0);
+				secretFlag = Utility.TryParseInt(masterData[(byte)Column.SecretFlag], 0) == 1;
+				disableFlag = Utility.TryParseInt(masterData[(byte)Column.DisableFlag], 0) == 1;
+				tabId = Utility.TryParseInt(masterData[(byte)Column.AchievementTabId], 0);
 				// A missing category fails the whole row with a plain Exception, which the
 				// handlers below do not catch.
 				if (!Fenlaria.Common.XwMaster.AchievementCategoryMaster.Instance.TryGetMasterData((byte)category, out categoryMaster))

@@ -53,15 +53,15 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				name = masterData[1];
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				name = masterData[(byte)Column.Name];
 				// Column 4 is read before the dates, so a short row fails here before the dates
 				// are parsed.
-				rewardReceiveDays = Utility.TryParseInt(masterData[4], 0);
+				rewardReceiveDays = Utility.TryParseInt(masterData[(byte)Column.RewardReceiveDays], 0);
 				DateTime startTime;
 				// Parsing follows the current culture, so date formats depend on the machine's
 				// locale.
-				if (DateTime.TryParse(masterData[2], out startTime))
+				if (DateTime.TryParse(masterData[(byte)Column.Start], out startTime))
 				{
 					start = startTime;
 				}
@@ -70,7 +70,7 @@ namespace Fenlaria.Common.XwMaster
 					start = null;
 				}
 				DateTime endTime;
-				if (DateTime.TryParse(masterData[3], out endTime))
+				if (DateTime.TryParse(masterData[(byte)Column.End], out endTime))
 				{
 					end = endTime;
 				}

@@ -62,14 +62,14 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				characterId = Utility.TryParseInt(masterData[1], 0);
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], 0);
 				// The columns are assigned in order, so a short row leaves the languages after the
 				// missing column unset; those then fall back to Japanese.
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.Japanese] = masterData[2];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.English] = masterData[3];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseTraditional] = masterData[4];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseSimplified] = masterData[5];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.Japanese] = masterData[(byte)Column.Description];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.English] = masterData[(byte)Column.English];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseTraditional] = masterData[(byte)Column.ChineseTraditional];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseSimplified] = masterData[(byte)Column.ChineseSimplified];
 			}
 			catch (IndexOutOfRangeException e)
 			{

@@ -57,12 +57,12 @@ namespace Fenlaria.Common.XwMaster
 		{
 			try
 			{
-				id = Utility.TryParseInt(masterData[0], 0);
-				characterId = Utility.TryParseInt(masterData[1], 0);
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.Japanese] = masterData[2];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.English] = masterData[3];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseTraditional] = masterData[4];
-				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseSimplified] = masterData[5];
+				id = Utility.TryParseInt(masterData[(byte)Column.Id], 0);
+				characterId = Utility.TryParseInt(masterData[(byte)Column.CharacterId], 0);
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.Japanese] = masterData[(byte)Column.Name];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.English] = masterData[(byte)Column.English];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseTraditional] = masterData[(byte)Column.ChineseTraditional];
+				multiLanguageDic[Fenlaria.Common.GameParameter.Language.ChineseSimplified] = masterData[(byte)Column.ChineseSimplified];
 			}
 			catch (IndexOutOfRangeException e)
 			{
