@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 
 
         /// <summary>
-        /// Literal key 10, the same key the echo packets use.
+        /// Key 10, the same key the echo packets use.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public String Text { get; set; }

@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
 
 
         /// <summary>
-        /// Literal key 10, matching EchoReq.
+        /// Key 10, matching EchoReq.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Text, IsOptional = false)]
         public String Text { get; set; }

@@ -20,7 +20,7 @@ namespace Fenlaria.Common.Packet
         public Int64 EnterFieldTime { get; set; }
 
         /// <summary>
-        /// Literal key 93 holds a single packed EntrantRes.
+        /// Key 93 holds a single packed EntrantRes.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.EntrantType, IsOptional = false)]
         public Dictionary<byte, object> Parameter { get; set; }

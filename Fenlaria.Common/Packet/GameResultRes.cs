@@ -26,7 +26,7 @@ namespace Fenlaria.Common.Packet
 
 
         /// <summary>
-        /// Literal key 126. Both arrays are required, so set them, if need be to empty arrays,
+        /// Key 126. Both arrays are required, so set them, if need be to empty arrays,
         /// before sending.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Result, IsOptional = false)]

@@ -31,7 +31,7 @@ namespace Fenlaria.Common.Packet
         public int BonusExtra { get; set; }
 
         /// <summary>
-        /// Key 20 is a literal number, not a ParameterKey constant, so check it against the other
+        /// Key 20 is a ParameterCode, not a ParameterKey constant, so check it against the other
         /// keys before adding fields.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Collection, IsOptional = false)]

@@ -12,7 +12,7 @@ namespace Fenlaria.Common.Packet
         public override byte Code { get { return (byte)ResponseCode.LobbyList; } }
 
         /// <summary>
-        /// Uses literal key 12, the same key LobbyNumRes uses for Num.
+        /// Uses key 12, the same key LobbyNumRes uses for Num.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public Dictionary<byte, object>[] Parameters { get; set; }

@@ -13,7 +13,7 @@ namespace Fenlaria.Common.Packet
         public override byte Code { get { return (byte)ResponseCode.LobbyNum; } }
 
         /// <summary>
-        /// Literal key 12, matching the list key in LobbyListRes.
+        /// Key 12, matching the list key in LobbyListRes.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Number, IsOptional = false)]
         public Int32 Num { get; set; }

@@ -13,7 +13,7 @@ namespace Fenlaria.Common.Packet
         public override byte Code { get { return (byte)RequestCode.RemainingTime; } }
 
         /// <summary>
-        /// Literal key 70 is also used for BattleFieldId in EnterFieldRes and AreaId in EntrantRes.
+        /// Key 70 is also used for BattleFieldId in EnterFieldRes and AreaId in EntrantRes.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.FieldId, IsOptional = false)]
         public Int32 FieldId { get; set; }

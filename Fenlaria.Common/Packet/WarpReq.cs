@@ -14,7 +14,7 @@ namespace Fenlaria.Common.Packet
         
         
         /// <summary>
-        /// Literal key 11 is also used for BattleFieldId in EnterFieldReq.
+        /// Key 11 is also used for BattleFieldId in EnterFieldReq.
         /// </summary>
         [PacketParameter(Code = (byte)ParameterCode.Id, IsOptional = false)]
         public Int16 InFieldId { get; set; }
